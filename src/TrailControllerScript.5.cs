@@ -1174,4 +1174,194 @@ public partial class TrailControllerScript : MonoBehaviour {
         }
 
     }
+
+    // shuffle an array in place, e.g. the money picker amounts
+    public void ShuffleArray<T>(T[] array)
+    {
+        for (int i = array.Length - 1; i > 0; i--)
+        {
+            int j = UnityEngine.Random.Range(0, i + 1);
+            T temp = array[i];
+            array[i] = array[j];
+            array[j] = temp;
+        }
+    }
+
+    // clear all current feature lights from the LCD
+    public void ClearFeatureLights()
+    {
+        for (int i = 0; i < 11; i++)
+        {
+            featureLights[i].SetTransparency(0.5f);
+            featureLights[i].color = white;
+            cashLights[i].SetTransparency(0.5f);
+            cashLights[i].color = white;
+        }
+    }
+
+    // stop the taxi on its square and check it
+    public void StopTaxi()
+    {
+        if (GameControllerScript.gameState == "Taxi1" || GameControllerScript.gameState == "Taxi2" || GameControllerScript.gameState == "Taxi3")
+        {
+            SoundEffectsHelper.Instance.PickSound();
+            GameControllerScript.gameState = "CheckBoard";
+        }
+    }
+
+    // the ash cloud drifts to another square every second
+    public void AshCloudChange()
+    {
+        boardLights1[board1Pos].SetTransparency(0.5f);
+        board1Pos = UnityEngine.Random.Range(0, 16);
+        boardLights1[board1Pos].SetTransparency(1f);
+    }
+
+    // stop the ash cloud on its square and check it
+    public void AshCloudStop()
+    {
+        if (GameControllerScript.gameState == "AshCloud")
+        {
+            SoundEffectsHelper.Instance.PickSound();
+            GameControllerScript.gameState = "CheckBoard";
+        }
+    }
+
+    // stop the magma on its square and check it
+    public void StopMagma()
+    {
+        if (GameControllerScript.gameState == "Magma")
+        {
+            SoundEffectsHelper.Instance.PickSound();
+            GameControllerScript.gameState = "CheckBoard";
+        }
+    }
+
+    // the eruption intro lights a random square on each call
+    public void EruptionStart()
+    {
+        for (int i = 0; i < 16; i++)
+        {
+            boardLights1[i].SetTransparency(0.5f);
+        }
+        boardLights1[UnityEngine.Random.Range(0, 16)].SetTransparency(1f);
+    }
+
+    // the eruption moves to another square every 1.5 s
+    public void Eruption()
+    {
+        SoundEffectsHelper.Instance.ExplosionSound();
+        AshCloudChange();
+    }
+
+    // stop the eruption on its square and check it
+    public void StopEruption()
+    {
+        if (GameControllerScript.gameState == "Eruption")
+        {
+            SoundEffectsHelper.Instance.PickSound();
+            GameControllerScript.gameState = "CheckBoard";
+        }
+    }
+
+    // stop the cash pulse and win the amount showing
+    public void StopCashPulse()
+    {
+        if (GameControllerScript.gameState == "CashPulse")
+        {
+            reelController.addToBank = cashPulseAmount;
+            SoundEffectsHelper.Instance.WinCashSound();
+            GameControllerScript.gameState = "AddToBank";
+        }
+    }
+
+    // stop the cash shots picker on the slot showing
+    public void StopCashShots()
+    {
+        if (GameControllerScript.gameState == "CashShotsPicker")
+        {
+            SoundEffectsHelper.Instance.ShotSound();
+            cashShots = cashShots - 1;
+            cashShotsUsed = cashShotsUsed + 1;
+            UpdateShotsText();
+            cashShotsActive[cashShotsNumber] = 0;
+            delayTimer = 0f;
+            GameControllerScript.gameState = "CashShotsCollect";
+        }
+    }
+
+    // collect next cash shot
+    public void UseNextCashShot()
+    {
+        if (GameControllerScript.gameState == "CashShotsCollect" && cashShots > 0 && delayTimer > 0.5f)
+        {
+            delayTimer = 0f;
+            GameControllerScript.gameState = "CashShotsPicker";
+        }
+    }
+
+    // cashout feature TAKE CASH button - CASH SHOTS SCREEN
+    public void TakeCashShot()
+    {
+        if (GameControllerScript.gameState == "CashShotsCollect")
+        {
+            if (cashShotsValue[cashShotsNumber] == 100)
+            {
+                reelController.StartJackpot();
+            }
+            else
+            {
+                reelController.addToBank = cashShotsValue[cashShotsNumber];
+                SoundEffectsHelper.Instance.WinCashSound();
+                GameControllerScript.gameState = "AddToBank";
+            }
+        }
+    }
+
+    // stop the feature shots picker on the slot showing
+    public void StopFeatureShots()
+    {
+        if (GameControllerScript.gameState == "FeatureShotsPicker")
+        {
+            SoundEffectsHelper.Instance.ShotSound();
+            featureShots = featureShots - 1;
+            featureShotsUsed = featureShotsUsed + 1;
+            UpdateShotsText();
+            featureShotsActive[featureShotsNumber] = 0;
+            delayTimer = 0f;
+            GameControllerScript.gameState = "FeatureShotsCollect";
+        }
+    }
+
+    // collect next feature shot
+    public void UseNextFeatureShot()
+    {
+        if (GameControllerScript.gameState == "FeatureShotsCollect" && featureShots > 0 && delayTimer > 0.5f)
+        {
+            delayTimer = 0f;
+            GameControllerScript.gameState = "FeatureShotsPicker";
+        }
+    }
+
+    // collect the cash bank into the winnings
+    public void TakeBank()
+    {
+        if (GameControllerScript.gameState == "Board1Idle" && cashBank > 0)
+        {
+            startCashBankTimer = 0f;
+            GameControllerScript.gameState = "StartTakeBank";
+        }
+    }
+
+    // pay the feature trail: its level picks the feature, as a feature shot does
+    public void TakeFeature()
+    {
+        int level = superFeature ? blueTrailSuper : blueTrail;
+        if (level > 0)
+        {
+            featureShotsNumber = level - 1;
+            GameControllerScript.gameState = "FeatureShotsCollect";
+            TakeFeatureShot();
+        }
+    }
 }
