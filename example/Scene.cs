@@ -78,6 +78,11 @@ public static class Scene
         Buttons["StreakButton"] = trail.TakeStreak;
         Buttons["TakeCashButton"] = trail.TakeCashOrSuperCash;
         Buttons["TakeFeatureButton"] = trail.TakeFeatureOrSuperFeature;
+        for (int i = 0; i < 16; i++)
+        {
+            int tile = i;
+            Buttons["MoneyPickerButtons[" + i + "]"] = () => trail.MoneyPickerPick(tile);
+        }
         Buttons["MuteButton"] = Get<SoundEffectsHelper>().MuteSound;
         Buttons["FruitSplatStartButton"] = Get<FruitSplatScript>().StartTimer;
         Buttons["FBLoginButton"] = Get<FBscript>().FBlogin;

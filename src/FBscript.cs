@@ -7,6 +7,10 @@ public class FBscript : MonoBehaviour
 {
 	public GameControllerScript gameController;
 	public string appLinkURL;
+	public GameObject UsernameText;
+	private Text usernameText;
+	public GameObject AvatarImage;
+	private Image avatarImage;
 
 	void Start () 
 	{
@@ -14,6 +18,8 @@ public class FBscript : MonoBehaviour
 	
 	void Awake()
 	{
+		usernameText = UsernameText.GetComponent<Text>();
+		avatarImage = AvatarImage.GetComponent<Image>();
 		FB.Init(SetInit, OnHideUnity);
 	}
 
@@ -93,6 +99,7 @@ public class FBscript : MonoBehaviour
 	{
 		if (result.Error == null)
 		{
+			usernameText.text = "" + result.ResultDictionary["first_name"];
 		}
 		else
 		{
@@ -104,6 +111,7 @@ public class FBscript : MonoBehaviour
 	{
 		if (result.Texture != null)
 		{
+			avatarImage.sprite = Sprite.Create(result.Texture, new Rect(0, 0, 128, 128), new Vector2());
 		}
 	}
 

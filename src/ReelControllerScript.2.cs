@@ -610,6 +610,9 @@ public partial class ReelControllerScript : MonoBehaviour {
 				addingPlaysCount--;
 				GameControllerScript.plays ++;
 				GameControllerScript.bank -= 0.2f;
+				// Rounded as AddToBank does, so float drift cannot leave a balance below 0.1
+				// that neither buys a play nor ends the fill.
+				GameControllerScript.bank = (float)Math.Round(GameControllerScript.bank, 2);
 			}
 			// The fill stops when the bank, the requested count or the 999 cap runs out. It then
 			// returns to the state recorded in previousGameState.

@@ -546,7 +546,7 @@ public partial class ReelControllerScript : MonoBehaviour {
 		nudgesTitleImage = NudgesTitleImage.GetComponent<UnityEngine.UI.Image> ();
 		nudgesTitleImage.color = redDark;
 		//GET HIGH SCORE
-		GameControllerScript.highScore = PlayerPrefs.GetInt ("HighScore");
+		GameControllerScript.highScore = PlayerPrefs.GetFloat ("HighScore");
 		
 		reel1Icon = new SpriteRenderer[26];
 		for (int i = 0; i < 26; i ++) {

@@ -1364,4 +1364,16 @@ public partial class TrailControllerScript : MonoBehaviour {
             TakeFeatureShot();
         }
     }
+
+    // a hidden treasure tile pressed: reveal it and count the pick
+    public void MoneyPickerPick(int tile)
+    {
+        if (GameControllerScript.gameState == "MoneyPicker" && moneyPickerButtons[tile].enabled)
+        {
+            SoundEffectsHelper.Instance.PickSound();
+            moneyPickerButtons[tile].enabled = false;
+            moneyPickerPicked = tile;
+            GameControllerScript.gameState = "MoneyPickerAnim";
+        }
+    }
 }

@@ -6,7 +6,10 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public class Sprite : Object { }
+    public class Sprite : Object
+    {
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) { return new Sprite { name = texture.name }; }
+    }
     public class AudioClip : Object { }
     public class Texture2D : Object { }
     public class GUIStyle { }

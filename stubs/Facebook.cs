@@ -19,6 +19,7 @@ namespace Facebook.Unity
         string Error { get; }
         string RawResult { get; }
         bool Cancelled { get; }
+        IDictionary<string, object> ResultDictionary { get; }
     }
 
     public interface IGraphResult : IResult
@@ -35,6 +36,7 @@ namespace Facebook.Unity
         public string Error { get; set; }
         public string RawResult { get; set; }
         public bool Cancelled { get; set; }
+        public IDictionary<string, object> ResultDictionary { get; set; } = new Dictionary<string, object>();
         public Texture2D Texture { get; set; }
     }
 
@@ -71,7 +73,11 @@ namespace Facebook.Unity
             else if (query.StartsWith("/me/picture"))
                 result.Texture = new Texture2D { name = FirstName };
             else if (query.StartsWith("/me?fields="))
-                result.RawResult = "{" + string.Join(",", query.Substring(11).Split(',').Select(f => "\"" + f + "\":\"" + (f == "first_name" ? FirstName : "") + "\"")) + "}";
+            {
+                foreach (var field in query.Substring(11).Split(','))
+                    result.ResultDictionary[field] = field == "first_name" ? FirstName : "";
+                result.RawResult = "{" + string.Join(",", result.ResultDictionary.Select(f => "\"" + f.Key + "\":\"" + f.Value + "\"")) + "}";
+            }
             else
                 result.Error = "Unknown query " + query;
             callback(result);

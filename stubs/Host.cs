@@ -11,6 +11,7 @@ namespace UnityEngine
     public static class Host
     {
         static readonly List<GameObject> scene = new List<GameObject>();
+        static readonly List<Component> moving = new List<Component>();
         static readonly List<Object> toDestroy = new List<Object>();
         static readonly Dictionary<Type, MethodInfo[]> messages = new Dictionary<Type, MethodInfo[]>();
         static bool loading;
@@ -23,7 +24,9 @@ namespace UnityEngine
         /// <summary>Empties the scene and the clock, as a fresh start of the player does.</summary>
         public static void Reset()
         {
+            foreach (var go in scene) go.inScene = false;
             scene.Clear();
+            moving.Clear();
             toDestroy.Clear();
             Errors.Clear();
             Time.time = 0;
@@ -49,12 +52,12 @@ namespace UnityEngine
         {
             Time.deltaTime = seconds * Time.timeScale;
             Time.time += Time.deltaTime;
-            var live = scene.Where(g => g.activeSelf).SelectMany(g => g.components).OfType<MonoBehaviour>().ToList();
+            var live = moving.OfType<MonoBehaviour>().Where(m => m.gameObject.activeSelf).ToList();
             foreach (var m in live)
                 if (Runs(m) && !m.started) { m.started = true; Send(m, 1); }
             foreach (var m in live)
                 if (Runs(m) && m.started) Send(m, 2);
-            foreach (var body in scene.Where(g => g.activeSelf).Select(g => g.GetComponent<Rigidbody2D>()).Where(b => b != null).ToList())
+            foreach (var body in moving.OfType<Rigidbody2D>().Where(b => b.gameObject.activeSelf).ToList())
             {
                 var p = body.transform.position;
                 body.transform.position = new Vector3(p.x + body.velocity.x * Time.deltaTime, p.y + body.velocity.y * Time.deltaTime, p.z);
@@ -63,8 +66,8 @@ namespace UnityEngine
                 if (Runs(m) && m.started) Send(m, 3);
             foreach (var obj in toDestroy.ToList())
             {
-                if (obj is GameObject go) { scene.Remove(go); foreach (var c in go.components) c.destroyed = true; }
-                if (obj is Component c2 && c2.gameObject != null) c2.gameObject.components.Remove(c2);
+                if (obj is GameObject go) { scene.Remove(go); go.inScene = false; moving.RemoveAll(c => c.gameObject == go); }
+                if (obj is Component c2 && c2.gameObject != null) { c2.gameObject.components.Remove(c2); moving.Remove(c2); }
             }
             toDestroy.Clear();
         }
@@ -72,7 +75,7 @@ namespace UnityEngine
         /// <summary>A tap on an object: the event system hands it to the object's pointer handlers.</summary>
         public static bool Tap(GameObject target)
         {
-            bool ready = scene.Contains(target) && target.activeSelf && target.GetComponent<Collider2D>() != null
+            bool ready = target.inScene && target.activeSelf && target.GetComponent<Collider2D>() != null
                 && Camera.main != null && Camera.main.GetComponent<Physics2DRaycaster>() != null
                 && scene.Any(g => g.activeSelf && g.GetComponent<EventSystem>() != null && g.GetComponent<StandaloneInputModule>() != null);
             if (!ready) return false;
@@ -82,6 +85,12 @@ namespace UnityEngine
         }
 
         internal static void Register(GameObject go) { scene.Add(go); }
+
+        // The components that frames reach: the scripts and the bodies that velocity moves.
+        internal static void Register(Component c)
+        {
+            if (c.gameObject.inScene && (c is Rigidbody2D || (c is MonoBehaviour && c.GetType().Assembly != typeof(Host).Assembly))) moving.Add(c);
+        }
 
         internal static GameObject Find(string name)
         {
@@ -147,11 +156,12 @@ namespace UnityEngine
             clone.transform = clone.GetComponent<Transform>();
             clone.inScene = true;
             scene.Add(clone);
+            foreach (var c in clone.components) Register(c);
             Awaken(clone);
             return clone;
         }
 
-        static bool Runs(MonoBehaviour m) { return !m.destroyed && m.enabled && m.gameObject.activeSelf && scene.Contains(m.gameObject); }
+        static bool Runs(MonoBehaviour m) { return !m.destroyed && m.enabled && m.gameObject.activeSelf && m.gameObject.inScene; }
 
         static readonly string[] names = { "Awake", "Start", "Update", "FixedUpdate" };
 

@@ -92,6 +92,7 @@ namespace UnityEngine
             var c = (Component)Activator.CreateInstance(type, true);
             c.gameObject = this;
             components.Add(c);
+            Host.Register(c);
             if (c is MonoBehaviour m) Host.Awaken(m);
             return c;
         }

@@ -21,7 +21,10 @@ namespace UnityEngine.UI
         public Color color { get; set; } = new Color(1, 1, 1, 1);
     }
 
-    public class Image : Graphic { }
+    public class Image : Graphic
+    {
+        public Sprite sprite { get; set; }
+    }
 
     public class Text : Graphic
     {
