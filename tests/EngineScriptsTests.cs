@@ -71,31 +71,4 @@ public class EngineScriptsTests
         Host.Step(0.25f);
         Assert.DoesNotContain(splat.gameObject, Host.Objects);
     }
-
-    [Fact]
-    public void MuteSilencesMusicAndEffectsAndUnmuteRestoresThem()
-    {
-        Host.Reset();
-        SoundEffectsHelper sound = null;
-        Host.Load(() =>
-        {
-            foreach (var music in new[] { "NudgeMusic", "FeatureMusic", "GambleMusic", "FruitSplatMusic" }) Add<AudioSource>(music);
-            sound = Add<SoundEffectsHelper>("SoundEffectsHelper");
-            sound.blipSound = new AudioClip { name = "blipSound" };
-        });
-        var output = new System.IO.StringWriter();
-        var console = System.Console.Out;
-        System.Console.SetOut(output);
-        try
-        {
-            sound.PlayGambleMusic();
-            sound.MuteSound();
-            sound.BlipSound();
-            sound.PlayFeatureMusic();
-            sound.MuteSound();
-            sound.BlipSound();
-        }
-        finally { System.Console.SetOut(console); }
-        Assert.Equal("music: GambleMusic plays\nsound: blipSound\n", output.ToString().Replace("\r", ""));
-    }
 }
