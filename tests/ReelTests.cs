@@ -31,6 +31,9 @@ public class ReelTests
         Assert.Equal("AddToBank", Game.State);
         float win = Reels.addToBank;
         Assert.True(win > 0);
+        Game.Wait(1.5f);
+        Assert.Equal(0f, GameControllerScript.bank);
+        Assert.Equal("YOU WIN £" + win.ToString("F2"), Reels.lcdText.text);
         Assert.True(Game.WaitFor("Idle"));
         Assert.Equal(win, GameControllerScript.bank, 2);
         Game.Wait(Program.Frame);
