@@ -611,8 +611,9 @@ public partial class ReelControllerScript : MonoBehaviour {
 				GameControllerScript.plays ++;
 				GameControllerScript.bank -= 0.2f;
 				// Rounded as AddToBank does, so float drift cannot leave a balance below 0.1
-				// that neither buys a play nor ends the fill.
-				GameControllerScript.bank = (float)Math.Round(GameControllerScript.bank, 2);
+				// that neither buys a play nor ends the fill; a last 10p buys a play and leaves
+				// an empty bank, not -0.10.
+				GameControllerScript.bank = Math.Max(0f, (float)Math.Round(GameControllerScript.bank, 2));
 			}
 			// The fill stops when the bank, the requested count or the 999 cap runs out. It then
 			// returns to the state recorded in previousGameState.

@@ -44,9 +44,9 @@ public class GameTests
     }
 
     [Fact]
-    public void UnlimitedModeKeepsTheBankAndBuysFivePlaysAtTwentyPenceEach()
+    public void UnlimitedModeKeepsTheBankAndBuysFivePlaysAtTwentyPenceEachDownToAnEmptyBank()
     {
-        Game.Start(SavedWith(1.4f, 0));
+        Game.Start(SavedWith(1.5f, 0));
         Game.Click("UnlimitedButton");
         Game.Click("StartButton");
         Assert.Equal("StartScreen", Game.State);
@@ -57,10 +57,10 @@ public class GameTests
         Assert.False(Game.Shown("AddPlaysCanvas"));
         Assert.True(Game.WaitFor("Idle", 2));
         Assert.Equal(5, GameControllerScript.plays);
-        Assert.Equal(0.4f, GameControllerScript.bank, 3);
+        Assert.Equal(0.5f, GameControllerScript.bank, 3);
         Game.Click("AddPlaysButton");
         Assert.True(Game.WaitFor("Idle", 2));
-        Assert.Equal(7, GameControllerScript.plays);
+        Assert.Equal(8, GameControllerScript.plays);
         Assert.Equal(0f, GameControllerScript.bank);
     }
 
