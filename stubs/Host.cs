@@ -11,7 +11,7 @@ namespace UnityEngine
     public static class Host
     {
         static readonly List<GameObject> scene = new List<GameObject>();
-        static readonly List<Component> moving = new List<Component>();
+        static readonly List<Component> framed = new List<Component>();
         static readonly List<Object> toDestroy = new List<Object>();
         static readonly Dictionary<Type, MethodInfo[]> messages = new Dictionary<Type, MethodInfo[]>();
         static bool loading;
@@ -26,7 +26,7 @@ namespace UnityEngine
         {
             foreach (var go in scene) go.inScene = false;
             scene.Clear();
-            moving.Clear();
+            framed.Clear();
             toDestroy.Clear();
             Errors.Clear();
             Time.time = 0;
@@ -52,12 +52,12 @@ namespace UnityEngine
         {
             Time.deltaTime = seconds * Time.timeScale;
             Time.time += Time.deltaTime;
-            var live = moving.OfType<MonoBehaviour>().Where(m => m.gameObject.activeSelf).ToList();
+            var live = framed.OfType<MonoBehaviour>().ToList();
             foreach (var m in live)
                 if (Runs(m) && !m.started) { m.started = true; Send(m, 1); }
             foreach (var m in live)
                 if (Runs(m) && m.started) Send(m, 2);
-            foreach (var body in moving.OfType<Rigidbody2D>().Where(b => b.gameObject.activeSelf).ToList())
+            foreach (var body in framed.OfType<Rigidbody2D>().Where(b => b.gameObject.activeSelf).ToList())
             {
                 var p = body.transform.position;
                 body.transform.position = new Vector3(p.x + body.velocity.x * Time.deltaTime, p.y + body.velocity.y * Time.deltaTime, p.z);
@@ -66,8 +66,8 @@ namespace UnityEngine
                 if (Runs(m) && m.started) Send(m, 3);
             foreach (var obj in toDestroy.ToList())
             {
-                if (obj is GameObject go) { scene.Remove(go); go.inScene = false; moving.RemoveAll(c => c.gameObject == go); }
-                if (obj is Component c2 && c2.gameObject != null) { c2.gameObject.components.Remove(c2); moving.Remove(c2); }
+                if (obj is GameObject go) { scene.Remove(go); go.inScene = false; framed.RemoveAll(c => c.gameObject == go); }
+                if (obj is Component c2 && c2.gameObject != null) { c2.gameObject.components.Remove(c2); framed.Remove(c2); }
             }
             toDestroy.Clear();
         }
@@ -89,7 +89,7 @@ namespace UnityEngine
         // The components that frames reach: the scripts and the bodies that velocity moves.
         internal static void Register(Component c)
         {
-            if (c.gameObject.inScene && (c is Rigidbody2D || (c is MonoBehaviour && c.GetType().Assembly != typeof(Host).Assembly))) moving.Add(c);
+            if (c.gameObject.inScene && (c is Rigidbody2D || (c is MonoBehaviour && c.GetType().Assembly != typeof(Host).Assembly))) framed.Add(c);
         }
 
         internal static GameObject Find(string name)

@@ -19,6 +19,16 @@ public class FeatureTests
         Game.Wait(8);
     }
 
+    // Waits for the feature's win to be counted into the bank, and returns it.
+    static float BankedWin(float seconds)
+    {
+        Assert.True(Game.WaitFor("AddToBank", seconds));
+        float win = Game.Get<ReelControllerScript>().addToBank;
+        Assert.True(Game.WaitFor("Idle"));
+        Assert.Equal(win, GameControllerScript.bank, 2);
+        return win;
+    }
+
     // Taps every active sprite of that name once a tenth of a second until the state leaves.
     static void TapWhile(string state, string sprite, float seconds = 40)
     {
@@ -85,10 +95,7 @@ public class FeatureTests
         Assert.Equal("ReelRoulette", Game.State);
         Game.Click("StartButton");
         Assert.Equal("ReelRouletteSpinner", Game.State);
-        Assert.True(Game.WaitFor("AddToBank", 15));
-        float win = Game.Get<ReelControllerScript>().addToBank;
-        Assert.True(Game.WaitFor("Idle"));
-        Assert.Equal(win, GameControllerScript.bank, 2);
+        BankedWin(15);
     }
 
     [Fact]
@@ -139,11 +146,7 @@ public class FeatureTests
     public void SpinAWinSpinsTheReelsOntoAWinAndPaysIt()
     {
         Roulette(4);
-        Assert.True(Game.WaitFor("AddToBank", 5));
-        float win = Game.Get<ReelControllerScript>().addToBank;
-        Assert.True(win > 0);
-        Assert.True(Game.WaitFor("Idle"));
-        Assert.Equal(win, GameControllerScript.bank, 2);
+        Assert.True(BankedWin(5) > 0);
     }
 
     [Fact]
