@@ -1800,9 +1800,9 @@ public partial class ReelControllerScript : MonoBehaviour {
 			}
 		}
 		//Show ad and set idle button states
-		if (GameControllerScript.gameState == "Idle" || GameControllerScript.gameState == "IdleHold") {
-			// An ad shows once the counter passes 100. The game is saved first, so progress is
-			// stored before the ad runs.
+		if (GameControllerScript.gameState == "Idle" || GameControllerScript.gameState == "IdleHold" || GameControllerScript.gameState == "GameOver" || GameControllerScript.gameState == "StartScreen") {
+			// An ad shows once the counter passes 100, in every state where START spins. The game
+			// is saved first, so progress is stored before the ad runs.
 			if (gameController.showAdCounter > 100) {
 				gameController.showAdCounter = 0;
 				gameController.SaveGame ();

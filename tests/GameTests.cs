@@ -173,6 +173,31 @@ public class GameTests
     }
 
     [Fact]
+    public void AnAdvertShowsInGameOverAndOnTheStartScreenSoThatStartSpinsAgain()
+    {
+        var dir = Game.Start(seed: 2);
+        Game.Click("ChallengeButton");
+        Game.Click("StartButton");
+        // This spin is the game's last play, and takes the counter past 100.
+        GameControllerScript.plays = 0;
+        Controller.showAdCounter = 101;
+        Game.Printed();
+        PlayOut();
+        Assert.Contains("advert shown", Game.Printed());
+        Assert.Equal(0, Controller.showAdCounter);
+        Game.Click("StartButton");
+        Assert.Equal("Spinning", Game.State);
+
+        Controller.showAdCounter = 101;
+        Controller.SaveGame();
+        Game.Start(dir);
+        Assert.Equal(0, Controller.showAdCounter);
+        Game.Click("ChallengeButton");
+        Game.Click("StartButton");
+        Assert.Equal("Spinning", Game.State);
+    }
+
+    [Fact]
     public void AchievementsUnlockInTurnAtTheirThresholdsAndStayUnlocked()
     {
         var dir = Game.Start();
