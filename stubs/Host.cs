@@ -52,9 +52,8 @@ namespace UnityEngine
         {
             Time.deltaTime = seconds * Time.timeScale;
             Time.time += Time.deltaTime;
+            StartNew();
             var live = framed.OfType<MonoBehaviour>().ToList();
-            foreach (var m in live)
-                if (Runs(m) && !m.started) { m.started = true; Send(m, 1); }
             foreach (var m in live)
                 if (Runs(m) && m.started) Send(m, 2);
             foreach (var body in framed.OfType<Rigidbody2D>().Where(b => b.gameObject.activeSelf).ToList())
@@ -72,9 +71,18 @@ namespace UnityEngine
             toDestroy.Clear();
         }
 
-        /// <summary>A tap on an object: the event system hands it to the object's pointer handlers.</summary>
+        // Start reaches each script that is new since the last frame, before anything else runs.
+        static void StartNew()
+        {
+            foreach (var m in framed.OfType<MonoBehaviour>().ToList())
+                if (Runs(m) && !m.started) { m.started = true; Send(m, 1); }
+        }
+
+        /// <summary>A tap on an object: the event system hands it to the object's pointer handlers
+        /// in its Update, after the new scripts' Start.</summary>
         public static bool Tap(GameObject target)
         {
+            StartNew();
             bool ready = target.inScene && target.activeSelf && target.GetComponent<Collider2D>() != null
                 && Camera.main != null && Camera.main.GetComponent<Physics2DRaycaster>() != null
                 && scene.Any(g => g.activeSelf && g.GetComponent<EventSystem>() != null && g.GetComponent<StandaloneInputModule>() != null);

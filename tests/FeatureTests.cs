@@ -29,14 +29,17 @@ public class FeatureTests
         return win;
     }
 
-    // Taps every active sprite of that name once a tenth of a second until the state leaves.
-    static void TapWhile(string state, string sprite, float seconds = 40)
+    // Taps, as the example's tap does, each active sprite of that name not tapped before, a tenth
+    // of a second apart, until the state leaves; returns the taps made.
+    static int TapWhile(string state, string sprite, float seconds = 40)
     {
+        int taps = 0;
         for (int i = 0; i < seconds * 10 && Game.State == state; i++)
         {
-            foreach (var go in Host.Objects.Where(g => g.activeSelf && g.name.StartsWith(sprite)).ToList()) Host.Tap(go);
+            while (taps < 1000 && Program.Tap(sprite)) taps++;
             Game.Wait(0.1f);
         }
+        return taps;
     }
 
     [Fact]
@@ -109,7 +112,10 @@ public class FeatureTests
         Game.Click("FruitSplatStartButton");
         Assert.True(Game.WaitFor("FruitSplatGame", 9));
         Assert.False(Game.Shown("FruitSplatStartCanvas"));
-        TapWhile("FruitSplatGame", "FruitSplatFruit");
+        Game.Printed();
+        int taps = TapWhile("FruitSplatGame", "FruitSplatFruit");
+        var printed = Game.Printed();
+        Assert.Equal(taps, printed.Split("sound: splatSound").Length + printed.Split("sound: noSound").Length - 2);
         float winnings = Game.Get<FruitSplatScript>().fruitSplatWinnings;
         Assert.True(winnings > 0);
         Assert.True(Game.WaitFor("Idle", 20));
