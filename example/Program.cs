@@ -91,7 +91,8 @@ public static class Program
         foreach (var pair in now)
             if ((before.TryGetValue(pair.Key, out var old) ? old : "") != pair.Value)
                 console.WriteLine("  " + pair.Key + ": " + pair.Value.Replace("\n", " | "));
-        if (WinLine() != winLine) console.WriteLine("  reels: " + (winLine = WinLine()));
+        var line = WinLine();
+        if (line != winLine) console.WriteLine("  reels: " + (winLine = line));
         console.WriteLine("[" + GameControllerScript.gameState + "] bank £" + GameControllerScript.bank.ToString("F2") + ", plays " + GameControllerScript.plays
             + (GameControllerScript.gameModeInt == 0 ? ", no mode chosen" : GameControllerScript.gameModeInt == 1 ? ", challenge" : ", unlimited"));
     }
