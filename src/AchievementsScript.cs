@@ -297,20 +297,22 @@ public class AchievementsScript : MonoBehaviour
 
 	public void LoadAchievementData()
 	{
-		if (File.Exists(Application.persistentDataPath + "achievements.dat"))
+		if (File.Exists(Path.Combine(Application.persistentDataPath, "achievements.dat")))
 		{
 			BinaryFormatter bf = new BinaryFormatter();
-			FileStream file = File.Open(Application.persistentDataPath + "achievements.dat", FileMode.Open);
-			AchievementsData data = (AchievementsData)bf.Deserialize(file);
-			featuresPlayed = data.featuresPlayed;
-			megaStreaksPlayed = data.megaStreaksPlayed;
-			streakWinOver100 = data.streakWinOver100;
-			bigWinner = data.bigWinner;
-			superWinner = data.superWinner;
-			achievementUnlocked = data.achievementUnlocked;
-			featuresUnlocked = data.featuresUnlocked;
-			totalFeaturesPlayed = data.totalFeaturesPlayed;
-			file.Close();
+			using (FileStream file = File.Open(Path.Combine(Application.persistentDataPath, "achievements.dat"), FileMode.Open))
+			{
+				AchievementsData data = (AchievementsData)bf.Deserialize(file);
+				featuresPlayed = data.featuresPlayed;
+				megaStreaksPlayed = data.megaStreaksPlayed;
+				streakWinOver100 = data.streakWinOver100;
+				bigWinner = data.bigWinner;
+				superWinner = data.superWinner;
+				achievementUnlocked = data.achievementUnlocked;
+				featuresUnlocked = data.featuresUnlocked;
+				totalFeaturesPlayed = data.totalFeaturesPlayed;
+				file.Close();
+			}
 		}
 		else
 		{
@@ -331,7 +333,7 @@ public class AchievementsScript : MonoBehaviour
 	public void SaveAchievementData()
 	{
 		BinaryFormatter bf = new BinaryFormatter();
-		FileStream file = File.Create(Application.persistentDataPath + "achievements.dat");
+		FileStream file = File.Create(Path.Combine(Application.persistentDataPath, "achievements.dat"));
 		AchievementsData data = new AchievementsData();
 		data.featuresPlayed = featuresPlayed;
 		data.megaStreaksPlayed = megaStreaksPlayed;

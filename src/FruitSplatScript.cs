@@ -52,8 +52,7 @@ public class FruitSplatScript : MonoBehaviour {
     private string timeRemainingString;
     private int endGameState = 0;
     /// <summary>
-    /// These are never cleared here, so the start-screen beeps only sound on the first round after
-    /// load.
+    /// Cleared by FruitSplatStartScreen, so the start-screen beeps sound once each round.
     /// </summary>
     private bool twoSecondsRemainingBool = false, oneSecondsRemainingBool = false;
 
@@ -92,6 +91,10 @@ public class FruitSplatScript : MonoBehaviour {
         // gameTime is reset here and not in StartFruitSplatGame, but it only advances while
         // gameStarted is true, so the schedule still starts at zero when play begins.
         gameTime = 0;
+        // The last round left the countdown at zero; each round's start screen counts from 8.
+        timeToCountDownFrom = 8.0f;
+        twoSecondsRemainingBool = false;
+        oneSecondsRemainingBool = false;
     }
 
     public void StartFruitSplatGame(){
@@ -381,9 +384,8 @@ public class FruitSplatScript : MonoBehaviour {
                 if(endGameState == 6){
                     hideFruitSplatCanvas = true;
                 }
-                // This runs once because endGameState goes on past 7, but gameState stays
-                // "FruitSplatGameEnd" when winnings are zero, so the step counter keeps rising
-                // with nothing to trigger.
+                // This runs once because endGameState goes on past 7. TrailToIdle moves the
+                // state on to idle or game over; positive winnings go to "AddToBank" instead.
                 if(endGameState == 7){
                     SoundEffectsHelper.Instance.WinCashSound();
                     trailController.TrailToIdle();

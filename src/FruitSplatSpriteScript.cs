@@ -104,8 +104,9 @@ public class FruitSplatSpriteScript : MonoBehaviour, IPointerDownHandler
         SetFruitSpeed();
 
         // Pointer events on a 2D collider need a Physics2DRaycaster on the camera and an
-        // EventSystem in the scene. Each fruit adds another raycaster when it starts.
-        Camera.main.gameObject.AddComponent<Physics2DRaycaster>();
+        // EventSystem in the scene. The first fruit adds the raycaster; later ones reuse it.
+        if (Camera.main.GetComponent<Physics2DRaycaster>() == null)
+            Camera.main.gameObject.AddComponent<Physics2DRaycaster>();
 
         addEventSystem();
         // The object is switched off and back on inside Start; the comment below gives the reason.

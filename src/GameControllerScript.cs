@@ -122,7 +122,7 @@ public class GameControllerScript : MonoBehaviour {
 	//SAVE AND LOAD
 	public void SaveGame() {
 		BinaryFormatter bf = new BinaryFormatter();
-		FileStream file = File.Create(Application.persistentDataPath + "gamedata.dat");
+		FileStream file = File.Create(Path.Combine(Application.persistentDataPath, "gamedata.dat"));
 		GameData data = new GameData();
 		data.appOpens = appOpens;
 		data.showAdCounter = showAdCounter;
@@ -138,20 +138,20 @@ public class GameControllerScript : MonoBehaviour {
 	}
 
 	public void LoadGame() {
-		if (File.Exists(Application.persistentDataPath + "gamedata.dat")) {
+		if (File.Exists(Path.Combine(Application.persistentDataPath, "gamedata.dat"))) {
 			BinaryFormatter bf = new BinaryFormatter();
-			FileStream file = File.Open(Application.persistentDataPath + "gamedata.dat", FileMode.Open);
-			GameData data = (GameData)bf.Deserialize(file);
-			appOpens = data.appOpens;
-			showAdCounter = data.showAdCounter;
-			plays = data.plays;
-			bank = data.bank;
-			totalSpins = data.totalSpins;
-			totalJackpots = data.totalJackpots;
-			AudioListener.volume = data.sounds;
-			shownFBShareHelp = data.shownFBShareHelp;
-			featureBoardDifficulty = data.featureBoardDifficulty;
-			file.Close();
+			using (FileStream file = File.Open(Path.Combine(Application.persistentDataPath, "gamedata.dat"), FileMode.Open)) {
+				GameData data = (GameData)bf.Deserialize(file);
+				appOpens = data.appOpens;
+				showAdCounter = data.showAdCounter;
+				plays = data.plays;
+				bank = data.bank;
+				totalSpins = data.totalSpins;
+				totalJackpots = data.totalJackpots;
+				AudioListener.volume = data.sounds;
+				shownFBShareHelp = data.shownFBShareHelp;
+				featureBoardDifficulty = data.featureBoardDifficulty;
+			}
 		}
 		appOpens++;
 	}

@@ -201,8 +201,8 @@ public class PoundGrabberScript : MonoBehaviour {
 					trailController.TrailToIdle ();
 					gameController.HidePoundGabberCanvas ();
 
-					// If the player popped no bubbles, the state stays "PoundGrabberGameEnd".
-					// endGameState then keeps rising past 7, and no later stage matches.
+					// TrailToIdle has moved the state on to idle or game over; positive winnings
+					// go to "AddToBank" instead.
 					if (poundGrabberWinnings > 0) {
 						reelController.addToBank = poundGrabberWinnings;
 						if (poundGrabberWinnings > 100) {

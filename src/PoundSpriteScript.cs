@@ -15,9 +15,10 @@ public class PoundSpriteScript : MonoBehaviour, IPointerDownHandler {
 	
     // Use this for initialization
     void Start () {
-        // Adds PhysicsRaycaster Script to main game camera
+        // Adds PhysicsRaycaster Script to main game camera, if no other bubble has
         // This is necessary for the OnPointerDown To be Called
-        Camera.main.gameObject.AddComponent(typeof(Physics2DRaycaster));
+        if (Camera.main.GetComponent<Physics2DRaycaster>() == null)
+            Camera.main.gameObject.AddComponent(typeof(Physics2DRaycaster));
 
         // This adds event system and standalone input module if they do not exist
         addEventSystem();

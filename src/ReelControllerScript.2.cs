@@ -615,9 +615,9 @@ public partial class ReelControllerScript : MonoBehaviour {
 				// an empty bank, not -0.10.
 				GameControllerScript.bank = Math.Max(0f, (float)Math.Round(GameControllerScript.bank, 2));
 			}
-			// The fill stops when the bank, the requested count or the 999 cap runs out. It then
-			// returns to the state recorded in previousGameState.
-			if (GameControllerScript.bank <= 0 || addingPlaysCount <= 0 || GameControllerScript.plays >= 999) {
+			// The fill stops when the bank can buy no more, or the requested count or the 999 cap
+			// runs out. It then returns to the state recorded in previousGameState.
+			if (GameControllerScript.bank <= 0.1 || addingPlaysCount <= 0 || GameControllerScript.plays >= 999) {
 				if (GameControllerScript.previousGameState == "StartScreen") {
 					trailController.TrailToIdle ();
 				}
@@ -830,21 +830,24 @@ public partial class ReelControllerScript : MonoBehaviour {
 		// For the first 2 seconds the win amount is shown and the difficulty adjusted. Counting
 		// into the bank starts after that.
 		if (addtoBankStartTimer < 2) {
+		bool firstFrame = addtoBankStartTimer == 0;
 		addtoBankStartTimer += Time.deltaTime;
 		lcdText.text = "YOU WIN £" + addToBank.ToString("F2");
 		if (addToBank > 0) {
 			addToBankSpeed = 0.1f;
 		}
-		// The reductions run on every frame of the 2 second window, so the total drop depends on
-		// how many frames fall inside it. The clamp below keeps the result at 1 or more.
-		if (addToBank > 99) {
-			gameController.featureBoardDifficulty = 1;
-		} else if (addToBank > 79) {
-			gameController.featureBoardDifficulty -= 5;
-		} else if (addToBank > 49) {
-			gameController.featureBoardDifficulty -= 2;
-		} else if (addToBank > 19) {
-			gameController.featureBoardDifficulty -= 1;
+		// The reductions run once, on the first frame of the 2 second window. The clamp below
+		// keeps the result at 1 or more.
+		if (firstFrame) {
+			if (addToBank > 99) {
+				gameController.featureBoardDifficulty = 1;
+			} else if (addToBank > 79) {
+				gameController.featureBoardDifficulty -= 5;
+			} else if (addToBank > 49) {
+				gameController.featureBoardDifficulty -= 2;
+			} else if (addToBank > 19) {
+				gameController.featureBoardDifficulty -= 1;
+			}
 		}
 		if (gameController.featureBoardDifficulty < 1) {
 			gameController.featureBoardDifficulty =1;

@@ -797,8 +797,9 @@ public partial class ReelControllerScript : MonoBehaviour
             
             addingToTrailTimer = 0;
             CheckTrailLightsFromStoppa();
-            // CheckIfTrailActive runs only once the remaining steps are used up.
-            if(addToTrail1 == 0){
+            // CheckIfTrailActive runs once the remaining steps are used up, or at once when the
+            // fixed pick 9 lay below a trail1 of 10 or more.
+            if(addToTrail1 <= 0){
                 CheckIfTrailActive();
             }
         }

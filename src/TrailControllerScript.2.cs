@@ -2271,7 +2271,8 @@ public partial class TrailControllerScript : MonoBehaviour {
 		
 			startCashBankTimer += Time.deltaTime;
 
-			// Waits 2s, then moves the bank into winnings one unit at a time, 30 units a second.
+			// Waits 2s, then moves the bank into winnings one unit at a time, 30 units a second;
+			// a last part of a unit, such as the 0.50 of 2.50, moves in one step.
 			if(startCashBankTimer>2f){
 
 				addingToTrailTimer += Time.deltaTime * 30;
@@ -2281,11 +2282,13 @@ public partial class TrailControllerScript : MonoBehaviour {
 
 					SoundEffectsHelper.Instance.AddToBankSound();
 
-					cashBank--;
+					float unit = cashBank < 1f ? cashBank : 1f;
+
+					cashBank -= unit;
 					
 					addingToTrailTimer = 0f;
 
-					addingToBank ++;
+					addingToBank += unit;
 
                     // Both amounts are rounded to 2 places through double after each step so that
                     // float drift cannot block the <= 0.01 end test.
@@ -3103,9 +3106,10 @@ public partial class TrailControllerScript : MonoBehaviour {
 				
 			}
 
-		// The nudge count uses randomNumber from an earlier square and does not roll a new one.
-		// The tiers are the same as the shot tables.
+		// The nudge count rolls its own randomNumber. The tiers are the same as the shot tables.
 		if(board1Type[board1Pos] == 13){
+
+				randomNumber = UnityEngine.Random.Range(1, 101);
 
 				if(gameController.featureBoardDifficulty<5){
 
@@ -4069,8 +4073,7 @@ public partial class TrailControllerScript : MonoBehaviour {
 				if(GameControllerScript.trail1 == 109){
 					
 					cashShotsRedToAdd = UnityEngine.Random.Range(4, 10);
-					// Range(4, 3) has min above max; Unity's int Range returns min in that case.
-					featureShotsRedToAdd = UnityEngine.Random.Range(4, 3);
+					featureShotsRedToAdd = UnityEngine.Random.Range(4, 10);
 					featureNudges = UnityEngine.Random.Range(4, 9);
 					
 				}
@@ -4200,6 +4203,8 @@ public partial class TrailControllerScript : MonoBehaviour {
 				
 			}else if(addingToMatrix>0){
 				
+				addingToMatrix--;
+
 				reelController.lcdText.text = "ADDING TO MATRIX";
 				
 			}else if(addingToBonus>0){
@@ -4210,6 +4215,8 @@ public partial class TrailControllerScript : MonoBehaviour {
 				
 			}else if(addingToPounds>0){
 				
+				addingToPounds--;
+
 				reelController.lcdText.text = "ADDING TO POUNDS";
 				
 			}else if(addingToHearts>0){

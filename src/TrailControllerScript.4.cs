@@ -157,7 +157,7 @@ public partial class TrailControllerScript : MonoBehaviour
 				SoundEffectsHelper.Instance.AddBonusSound ();
 			} else if (bonus > 4) {
 				bonus = 5;
-				bonusLights [5].SetTransparency (1f);
+				bonusLights [4].SetTransparency (1f);
 				addingToTrailTimer = 0f;
 				addingToBonus--;
 			}
@@ -173,15 +173,13 @@ public partial class TrailControllerScript : MonoBehaviour
 			for (int i = 0; i < 3; i++) {
 				heartImages [i].SetTransparency (0.5f);
 			}
-			// This is a separate if rather than an else-if, so after lives goes from 0 to 1 the
-			// next branch also runs in the same step.
+			// One heart is added a step.
 			if (lives == 0) {
 				addingToHearts--;
 				SoundEffectsHelper.Instance.AddHeartSound ();
 				lives++;
 				heartImages [0].SetTransparency (1f);
-			}
-			if (lives == 1) {
+			} else if (lives == 1) {
 				addingToHearts--;
 				SoundEffectsHelper.Instance.AddHeartSound ();
 				lives++;

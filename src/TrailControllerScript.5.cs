@@ -409,6 +409,12 @@ public partial class TrailControllerScript : MonoBehaviour {
                 superShotsNumber = 5;
             }
 
+            // check it's active, if not move back to lower
+            while (superShotsActive[superShotsNumber] == 0)
+            {
+                superShotsNumber = superShotsNumber - 1;
+            }
+
             // make all other images 30% transparent (or more visible)
             for (int i = 0; i < 6; i++)
             {

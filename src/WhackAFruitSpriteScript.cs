@@ -78,8 +78,9 @@ public class WhackAFruitSpriteScript : MonoBehaviour, IPointerDownHandler {
 		SetFruitTexture();
 		SetFruitSpeed();
 
-		// Add Input
-		Camera.main.gameObject.AddComponent(typeof(Physics2DRaycaster));
+		// Add Input, once for the camera
+		if (Camera.main.GetComponent<Physics2DRaycaster>() == null)
+			Camera.main.gameObject.AddComponent(typeof(Physics2DRaycaster));
 		addEventSystem();
 
 

@@ -43,7 +43,7 @@ namespace UnityEngine
         {
             get
             {
-                string path = Application.persistentDataPath + "playerprefs.txt";
+                string path = Path.Combine(Application.persistentDataPath, "playerprefs.txt");
                 if (path != loadedFrom)
                 {
                     loadedFrom = path;
@@ -76,7 +76,7 @@ namespace UnityEngine
 
     public static class Application
     {
-        /// <summary>GAME_DATA_DIR, else a folder in the user's home; it ends with a separator.</summary>
+        /// <summary>GAME_DATA_DIR, else a folder in the user's home; like the engine's, it ends with no separator.</summary>
         public static string persistentDataPath
         {
             get
@@ -85,7 +85,7 @@ namespace UnityEngine
                 if (string.IsNullOrEmpty(dir))
                     dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".fruit-machine");
                 Directory.CreateDirectory(dir);
-                return dir.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+                return dir.TrimEnd(Path.DirectorySeparatorChar);
             }
         }
     }

@@ -7,12 +7,15 @@ public class FeatureTests
     static TrailControllerScript Trail => Game.Get<TrailControllerScript>();
 
     // A full trail's roulette, stopped when the given feature shows, which is where it lands.
-    static void Roulette(int feature)
+    static void Roulette(int feature, bool newGame = true)
     {
-        Game.Start();
-        Game.Click("ChallengeButton");
-        Game.Click("StartButton");
-        Game.Wait(5);
+        if (newGame)
+        {
+            Game.Start();
+            Game.Click("ChallengeButton");
+            Game.Click("StartButton");
+            Game.Wait(5);
+        }
         Game.Get<ReelControllerScript>().StartFeatureBoard();
         for (int i = 0; i < 100 && Game.Field<int>(Trail, "featureSpinnerAmount") != feature; i++) Game.Wait(Program.Frame);
         Game.Click("StartButton");
@@ -121,6 +124,14 @@ public class FeatureTests
         Assert.True(Game.WaitFor("Idle", 20));
         Assert.Equal(winnings, GameControllerScript.bank, 2);
         Assert.False(Game.Shown("FruitSplatCanvas"));
+        Assert.Single(Game.Field<List<Component>>(Camera.main.gameObject, "components").OfType<UnityEngine.EventSystems.Physics2DRaycaster>());
+
+        // A second round counts down again before play.
+        Roulette(3, newGame: false);
+        Game.Click("FruitSplatStartButton");
+        Game.Wait(1);
+        Assert.Equal("FruitSplatStartScreen", Game.State);
+        Assert.True(Game.WaitFor("FruitSplatGame", 8));
     }
 
     [Fact]

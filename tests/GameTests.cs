@@ -62,6 +62,16 @@ public class GameTests
         Assert.True(Game.WaitFor("Idle", 2));
         Assert.Equal(8, GameControllerScript.plays);
         Assert.Equal(0f, GameControllerScript.bank);
+
+        // 5p buys no play, and the fill ends.
+        Game.Start(SavedWith(0.05f, 0));
+        Game.Click("UnlimitedButton");
+        Game.Click("StartButton");
+        Game.Wait(1);
+        Game.Click("AddPlaysButton");
+        Assert.True(Game.WaitFor("GameOver", 2));
+        Assert.Equal(0, GameControllerScript.plays);
+        Assert.Equal(0.05f, GameControllerScript.bank);
     }
 
     [Fact]

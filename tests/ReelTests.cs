@@ -41,6 +41,17 @@ public class ReelTests
     }
 
     [Fact]
+    public void AWinOverNineteenLowersTheFeatureBoardDifficultyOnce()
+    {
+        FirstSpin(1);
+        Game.Get<GameControllerScript>().featureBoardDifficulty = 10;
+        Reels.addToBank = 25f;
+        GameControllerScript.gameState = "AddToBank";
+        Assert.True(Game.WaitFor("Idle"));
+        Assert.Equal(9, Game.Get<GameControllerScript>().featureBoardDifficulty);
+    }
+
+    [Fact]
     public void GambleClimbsOnALitStepAndDropsOnAMiss()
     {
         FirstSpin(14);
