@@ -5,13 +5,13 @@ public class AspectRatioScript : MonoBehaviour
 	
 	void Start ()
 	{
-		float mTargetAspect = 0.5625f;
-		float mBottomAspect = 0.75f;
+		float targetAspect = 0.5625f;
+		float bottomAspect = 0.75f;
 
-		float windowAspect = (float)Screen.width / (float)Screen.height;
+		float windowAspect = (float)Screen.width / Screen.height;
 
-		float scaleHeight = windowAspect / mTargetAspect;
-		float i_scaleHeight = windowAspect / mBottomAspect;
+		float scaleHeight = windowAspect / targetAspect;
+		float bottomScaleHeight = windowAspect / bottomAspect;
 		
 		Camera camera = GetComponent<Camera> ();
 
@@ -27,7 +27,7 @@ public class AspectRatioScript : MonoBehaviour
 		} 
 		else 
 		{
-			float scaleWidth = 1 / i_scaleHeight;
+			float scaleWidth = 1 / bottomScaleHeight;
 
 			Rect rect = camera.rect;
 

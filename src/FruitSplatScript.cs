@@ -128,9 +128,7 @@ public class FruitSplatScript : MonoBehaviour {
 
         // Rounds through double so the value shown with "F2" and the value banked agree, e.g.
         // 7.996 becomes 8.00 and then passes the >= 8 test.
-        double num = fruitSplatWinnings;
-        num = System.Math.Round(num, 2);
-        fruitSplatWinnings = (float)num;
+        fruitSplatWinnings = (float)System.Math.Round(fruitSplatWinnings, 2);
 
         if (fruitSplatWinnings >= 8) {
             achievementObject.superWinner = true;
@@ -410,8 +408,8 @@ public class FruitSplatScript : MonoBehaviour {
         if (wasRunningLastUpdate) {
             // Uses Time.time deltas, not Time.deltaTime, so the countdown tracks game time since
             // the last running frame.
-            var _timeNow = Time.time - _timeLastUpdate;
-            timeToCountDownFrom -= _timeNow;
+            var elapsedTime = Time.time - _timeLastUpdate;
+            timeToCountDownFrom -= elapsedTime;
         }
         var time = TimeSpan.FromSeconds(timeToCountDownFrom);
         // Shows whole seconds and tenths, e.g. 2.37 s gives "2.3". Only the Seconds part is used,
@@ -465,7 +463,7 @@ public class FruitSplatScript : MonoBehaviour {
     /// The returned instance is not kept here, and each call adds one fruit object.
     /// </summary>
     public void PopAFruit () {
-        GameObject fruit = Instantiate (fruitPrefab) as GameObject;
+        Instantiate (fruitPrefab);
     }
 
 	private void ResetHolesInUse () {

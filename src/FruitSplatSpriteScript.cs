@@ -364,10 +364,10 @@ public class FruitSplatSpriteScript : MonoBehaviour, IPointerDownHandler
     {
 
         GameObject eventSystem = null;
-        // This local hides the component's own gameObject. The method makes sure exactly one
-        // object named EventSystem has both an EventSystem and a StandaloneInputModule.
-        GameObject gameObject = GameObject.Find("EventSystem");
-        if (gameObject == null)
+        // The method makes sure exactly one object named EventSystem has both an EventSystem and
+        // a StandaloneInputModule.
+        GameObject foundEventSystem = GameObject.Find("EventSystem");
+        if (foundEventSystem == null)
         {
             eventSystem = new GameObject("EventSystem");
             eventSystem.AddComponent<EventSystem>();
@@ -375,13 +375,13 @@ public class FruitSplatSpriteScript : MonoBehaviour, IPointerDownHandler
         }
         else
         {
-            if (gameObject.GetComponent<EventSystem>() == null)
+            if (foundEventSystem.GetComponent<EventSystem>() == null)
             {
-                gameObject.AddComponent<EventSystem>();
+                foundEventSystem.AddComponent<EventSystem>();
             }
-            if (gameObject.GetComponent<StandaloneInputModule>() == null)
+            if (foundEventSystem.GetComponent<StandaloneInputModule>() == null)
             {
-                gameObject.AddComponent<StandaloneInputModule>();
+                foundEventSystem.AddComponent<StandaloneInputModule>();
             }
         }
     }

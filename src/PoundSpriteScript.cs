@@ -35,7 +35,7 @@ public class PoundSpriteScript : MonoBehaviour, IPointerDownHandler {
             // Taps before the round starts are ignored, and the bubble stays visible and unscored.
             if (poundGrabberObject.gameStarted) {
                 // Bubble Pop Prefab Dynamically created
-                GameObject bubblePop = (GameObject)Instantiate(bubblePopPrefab);
+                GameObject bubblePop = Instantiate(bubblePopPrefab);
                 bubblePop.transform.position = this.transform.position;
 
                 // Deactivates POund

@@ -1148,9 +1148,7 @@ public partial class ReelControllerScript : MonoBehaviour
                 winSeriesToAddWinnings--;
                 SoundEffectsHelper.Instance.AddToBankSound();
                 winSeriesWinnings++;
-                addToBankD = winSeriesToAddWinnings;
-                addToBankD = System.Math.Round(addToBankD, 2);
-                winSeriesToAddWinnings = (float)addToBankD;
+                winSeriesToAddWinnings = (float)System.Math.Round(winSeriesToAddWinnings, 2);
 
 
 
@@ -1269,9 +1267,7 @@ public partial class ReelControllerScript : MonoBehaviour
                 winSeriesToAddWinnings--;
                 SoundEffectsHelper.Instance.AddToBankSound();
                 winSeriesWinnings++;
-                addToBankD = winSeriesToAddWinnings;
-                addToBankD = System.Math.Round(addToBankD, 2);
-                winSeriesToAddWinnings = (float)addToBankD;
+                winSeriesToAddWinnings = (float)System.Math.Round(winSeriesToAddWinnings, 2);
 
             }
             if (winSeriesToAddWinnings == 0)

@@ -860,23 +860,16 @@ public partial class ReelControllerScript : MonoBehaviour {
 				addToBankTimer = 0;
 				addToBank -= addToBankSpeed;
 				GameControllerScript.bank += addToBankSpeed;
-				addToBankD = addToBank;
 
 				// Rounding to 2 decimals after each step keeps float drift from stopping addToBank
 				// at something like 0.0000001, which would never equal zero.
-				addToBankD = Math.Round(addToBankD, 2);
-
-				addToBank = (float)addToBankD;
+				addToBank = (float)Math.Round(addToBank, 2);
 			
 				SoundEffectsHelper.Instance.AddToBankSound();
 				// The bank is rounded too once the transfer ends, so display and saving see clean
 				// pence.
 				if (addToBank == 0) {
-					addToBankD = GameControllerScript.bank;
-					
-				addToBankD = Math.Round(addToBankD, 2);
-
-				GameControllerScript.bank = (float)addToBankD;
+					GameControllerScript.bank = (float)Math.Round(GameControllerScript.bank, 2);
 					autoWinAfterNudgesBool = false;
 					// Repeats are checked in this priority. Cash repeat does not need plays left;
 					// the others need at least one play.

@@ -312,7 +312,6 @@ public partial class ReelControllerScript : MonoBehaviour {
 	private float addingToTrailTimer;
 	private bool checkedForBonus;
 	public float addToBank;
-	private double addToBankD;
 	private bool nudgingDown = true;
 	private float addToBankTimer;
 	private float addtoBankStartTimer;

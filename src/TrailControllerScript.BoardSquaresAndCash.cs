@@ -95,13 +95,9 @@ public partial class TrailControllerScript : MonoBehaviour
 
 			// Adding 0.1f over and over builds up float error, such as 0.3000001. Rounding both
 			// totals to two places keeps the display exact and lets addingToBank reach exactly 0.
-			double n = cashBank;
-			n = System.Math.Round (n, 2);
-			cashBank = (float)n;
+			cashBank = (float)System.Math.Round (cashBank, 2);
 
-			double m = addingToBank;
-			m = System.Math.Round (m, 2);
-			addingToBank = (float)m;
+			addingToBank = (float)System.Math.Round (addingToBank, 2);
 
 
 			// The bank is always shown with two decimals, so 2.5 appears as £2.50.

@@ -761,10 +761,8 @@ public partial class TrailControllerScript : MonoBehaviour
             cashBankText.text = "£0.00";
 		}
 
-       	cashBankf = cashBank;
-		
         // The bank is saved to PlayerPrefs before the trails are cleared.
-        PlayerPrefs.SetFloat("CashBank", cashBankf);
+        PlayerPrefs.SetFloat("CashBank", cashBank);
 
 		GameControllerScript.trail1 = 0;
 
@@ -826,9 +824,7 @@ public partial class TrailControllerScript : MonoBehaviour
 			cashBankText.text = "£0.00";
 		}
 
-		cashBankf = cashBank;
-        
-        PlayerPrefs.SetFloat("CashBank", cashBankf);
+        PlayerPrefs.SetFloat("CashBank", cashBank);
             
 		GameControllerScript.trail1 = 0;
 

@@ -10,13 +10,13 @@ static public class Extensions
     /// Keeps the image's RGB and changes only alpha; a null image is ignored so callers can pass
     /// unassigned slots.
     /// </summary>
-    public static void SetTransparency(this Image p_image, float p_transparency)
+    public static void SetTransparency(this Image image, float transparency)
     {
-        if (p_image != null)
+        if (image != null)
         {
-            UnityEngine.Color __alpha = p_image.color;
-            __alpha.a = p_transparency;
-            p_image.color = __alpha;
+            Color color = image.color;
+            color.a = transparency;
+            image.color = color;
         }
     }
 }
@@ -1176,7 +1176,7 @@ public partial class TrailControllerScript : MonoBehaviour {
         // turn all lights back on and reset images
         for (int i = 0; i < 6; i++)
         {
-            featureSpinnerImageImage[i].SetTransparency(1);
+            featureSpinnerImage[i].SetTransparency(1);
         }
 
     }

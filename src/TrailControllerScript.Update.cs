@@ -502,9 +502,7 @@ public partial class TrailControllerScript : MonoBehaviour {
                 // The amount is rounded to 2 places through a double so that float drift cannot
                 // leave something like 1E-07. The exact == 0f test below depends on hitting zero
                 // exactly.
-                addToBankD = megaStreakWinningsToAdd;
-                addToBankD = System.Math.Round(addToBankD, 2);
-                megaStreakWinningsToAdd = (float)addToBankD;
+                megaStreakWinningsToAdd = (float)System.Math.Round(megaStreakWinningsToAdd, 2);
             }
 
 			// Once fully counted, the won slot is dimmed and play goes back to the picker. This
@@ -2292,15 +2290,11 @@ public partial class TrailControllerScript : MonoBehaviour {
 
                     // Both amounts are rounded to 2 places through double after each step so that
                     // float drift cannot block the <= 0.01 end test.
-                    double cc = cashBank;
-                    cc = System.Math.Round(cc, 2);
-                    cashBank = (float)cc;
+                    cashBank = (float)System.Math.Round(cashBank, 2);
 
 					cashBankText.text = "£" + cashBank.ToString("F2");
 
-                    double cb = addingToBank;
-                    cb = System.Math.Round(cb, 2);
-                    addingToBank = (float)cb;
+                    addingToBank = (float)System.Math.Round(addingToBank, 2);
 
                     reelController.lcdText.text = "WINNINGS: £" + addingToBank;
 
@@ -3540,7 +3534,7 @@ public partial class TrailControllerScript : MonoBehaviour {
 
 					for(int i=0; i<6; i++){
 						
-						featureSpinnerImageImage[i].SetTransparency (0.2f);
+						featureSpinnerImage[i].SetTransparency (0.2f);
 					}
 
 					featureSpinnerAmount ++;
@@ -3550,7 +3544,7 @@ public partial class TrailControllerScript : MonoBehaviour {
 						featureSpinnerAmount = 0;
 					}
 
-					featureSpinnerImageImage[featureSpinnerAmount].SetTransparency (1f);
+					featureSpinnerImage[featureSpinnerAmount].SetTransparency (1f);
 
 				}
 
@@ -3578,7 +3572,7 @@ public partial class TrailControllerScript : MonoBehaviour {
 					
 					for(int i=0; i<6; i++){
 						
-						featureSpinnerImageImage[i].SetTransparency (0.2f);
+						featureSpinnerImage[i].SetTransparency (0.2f);
 					}
 					
 					featureSpinnerAmount ++;
@@ -3588,7 +3582,7 @@ public partial class TrailControllerScript : MonoBehaviour {
 						featureSpinnerAmount = 0;
 					}
 					
-					featureSpinnerImageImage[featureSpinnerAmount].SetTransparency (1f);
+					featureSpinnerImage[featureSpinnerAmount].SetTransparency (1f);
 
 					featureSpinnerSpins --;
 
@@ -3650,61 +3644,61 @@ public partial class TrailControllerScript : MonoBehaviour {
 
 				if(featureSpinnerTimer>0.1){
 
-					featureSpinnerImageImage[featureSpinnerAmount].SetTransparency (1f);
+					featureSpinnerImage[featureSpinnerAmount].SetTransparency (1f);
 					
 				}
 
 				if(featureSpinnerTimer>0.2){
 
-					featureSpinnerImageImage[featureSpinnerAmount].SetTransparency (0.2f);
+					featureSpinnerImage[featureSpinnerAmount].SetTransparency (0.2f);
 					
 				}
 
 				if(featureSpinnerTimer>0.3){
 
-					featureSpinnerImageImage[featureSpinnerAmount].SetTransparency (1f);
+					featureSpinnerImage[featureSpinnerAmount].SetTransparency (1f);
 					
 				}
 
 				if(featureSpinnerTimer>0.4){
 
-					featureSpinnerImageImage[featureSpinnerAmount].SetTransparency (0.2f);
+					featureSpinnerImage[featureSpinnerAmount].SetTransparency (0.2f);
 					
 				}
 
 				if(featureSpinnerTimer>0.5){
 
-					featureSpinnerImageImage[featureSpinnerAmount].SetTransparency (1f);
+					featureSpinnerImage[featureSpinnerAmount].SetTransparency (1f);
 					
 				}
 
 				if(featureSpinnerTimer>0.6){
 
-					featureSpinnerImageImage[featureSpinnerAmount].SetTransparency (0.2f);
+					featureSpinnerImage[featureSpinnerAmount].SetTransparency (0.2f);
 					
 				}
 
 				if(featureSpinnerTimer>0.7){
 
-					featureSpinnerImageImage[featureSpinnerAmount].SetTransparency (1f);
+					featureSpinnerImage[featureSpinnerAmount].SetTransparency (1f);
 					
 				}
 
 				if(featureSpinnerTimer>0.8){
 
-					featureSpinnerImageImage[featureSpinnerAmount].SetTransparency (0.2f);
+					featureSpinnerImage[featureSpinnerAmount].SetTransparency (0.2f);
 					
 				}
 
 				if(featureSpinnerTimer>0.9){
 
-					featureSpinnerImageImage[featureSpinnerAmount].SetTransparency (1f);
+					featureSpinnerImage[featureSpinnerAmount].SetTransparency (1f);
 					
 				}
 
 				if(featureSpinnerTimer>1f){
 
-					featureSpinnerImageImage[featureSpinnerAmount].SetTransparency (0.2f);
+					featureSpinnerImage[featureSpinnerAmount].SetTransparency (0.2f);
 					
 				}
 
@@ -3712,7 +3706,7 @@ public partial class TrailControllerScript : MonoBehaviour {
 				// the state, and the achievement counter rises each frame until it does.
 				if(featureSpinnerTimer>1.1){
 
-					featureSpinnerImageImage[featureSpinnerAmount].SetTransparency (1f);
+					featureSpinnerImage[featureSpinnerAmount].SetTransparency (1f);
 
 					if(featureSpinnerAmount == 5){
 
@@ -4321,7 +4315,7 @@ public partial class TrailControllerScript : MonoBehaviour {
 					for(int i = 0; i<6; i++){
 
 						
-						featureSpinnerImageImage[i].SetTransparency (1f);
+						featureSpinnerImage[i].SetTransparency (1f);
 					}
 					
 					streakButton.image.color = purpleDark;
@@ -4368,7 +4362,7 @@ public partial class TrailControllerScript : MonoBehaviour {
 					for(int i = 0; i<6; i++){
 						
 						
-						featureSpinnerImageImage[i].SetTransparency (0.2f);
+						featureSpinnerImage[i].SetTransparency (0.2f);
 					}
 					
 					streakButton.image.color = purpleLight;

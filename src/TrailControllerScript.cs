@@ -100,7 +100,7 @@ public partial class TrailControllerScript : MonoBehaviour {
     public GameObject[] FeatureShotsImage;
     private Image[] featureShotsImage;
     public GameObject[] FeatureSpinnerImage;
-    private Image[] featureSpinnerImageImage;
+    private Image[] featureSpinnerImage;
     public GameObject[] HeartImages;
     private Image[] heartImages;
     public GameObject[] MegaStreakArrowImage;
@@ -209,7 +209,6 @@ public partial class TrailControllerScript : MonoBehaviour {
     private float addingToTrailsSpeed = 30f;
     private float addingToTrailTimer;
     private float ashCloudTimer;
-    private float cashBankf;
     private float cashGamblerAmount1;
     private float cashGamblerAmount2;
     private float cashGamblerAmount3;
@@ -250,7 +249,6 @@ public partial class TrailControllerScript : MonoBehaviour {
     private float stoppaStartTimer;
     private float stoppaTimer;
     private float thunderstormTimer;
-    private double addToBankD;
     private int activeBoard;
     private int addingExtraLife;
     private int addingToBlue;
@@ -938,15 +936,15 @@ public partial class TrailControllerScript : MonoBehaviour {
 
 
 
-        featureSpinnerImageImage = new Image[6];
+        featureSpinnerImage = new Image[6];
 
         for (int i = 0; i < 6; i++)
         {
             // The six feature spinner images start at 1, fully shown, unlike the dimmed trail
             // lights.
-            featureSpinnerImageImage[i] = FeatureSpinnerImage[i].GetComponent<Image>();
+            featureSpinnerImage[i] = FeatureSpinnerImage[i].GetComponent<Image>();
 
-            featureSpinnerImageImage[i].SetTransparency(1);
+            featureSpinnerImage[i].SetTransparency(1);
 
         }
     }

@@ -363,8 +363,8 @@ public class WhackAFruitScript : MonoBehaviour {
 					hideWhackAFruitCanvas = true;
 				}
 				// Stage 7 runs once, because endGameState goes on to 8 and later and no later
-				// stage matches. With zero hits the state stays "WhackAFruitGameEnd" here and this
-				// stage does nothing further.
+				// stage matches. TrailToIdle moves the state on to idle or game over; hits go to
+				// "Nudges" instead.
 				if (endGameState == 7) {
 					trailController.TrailToIdle ();
 					gameController.HideWhackAFruitCanvas ();
@@ -391,7 +391,7 @@ public class WhackAFruitScript : MonoBehaviour {
 			// _timeLastUpdate from an earlier run and eat into the countdown.
 			if (wasRunningLastUpdate) {
 				var elapsedTime = Time.time - _timeLastUpdate;
-				timeToCountDownFrom -= (elapsedTime);
+				timeToCountDownFrom -= elapsedTime;
 			}
 
 			var remainingTime = System.TimeSpan.FromSeconds (timeToCountDownFrom);
@@ -449,7 +449,7 @@ public class WhackAFruitScript : MonoBehaviour {
 		
 
 	public void PopAFruit(){
-		GameObject fruitObject = Instantiate (fruitPrefab); 
+		Instantiate (fruitPrefab);
 	}
 		
 	private void ResetHolesInUse() {

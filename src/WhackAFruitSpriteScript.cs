@@ -11,7 +11,7 @@ public class WhackAFruitSpriteScript : MonoBehaviour, IPointerDownHandler {
 
 	private Animator anim;
 
-	private GameObject waf;
+	private GameObject whackAFruitGameObject;
 
 	public bool spriteInUse;
 	private float spriteInUseTimer = 0f;
@@ -65,13 +65,13 @@ public class WhackAFruitSpriteScript : MonoBehaviour, IPointerDownHandler {
 	// Use this for initialization
 	void Start () {
 
-		waf = GameObject.Find("WhackAFruitGameObject");
+		whackAFruitGameObject = GameObject.Find("WhackAFruitGameObject");
 
 		for (int i = 0; i < 6; i++)
 		{
 			// Copied once here, so PopUp checks free holes against this snapshot, but it marks its
 			// chosen hole on the shared array in WhackAFruitScript.
-			holeInUse[i] = waf.GetComponent<WhackAFruitScript>().holeInUse[i];
+			holeInUse[i] = whackAFruitGameObject.GetComponent<WhackAFruitScript>().holeInUse[i];
 		}
 
 		// Sets Fruit Details
@@ -107,7 +107,7 @@ public class WhackAFruitSpriteScript : MonoBehaviour, IPointerDownHandler {
 			popUpAndDown = false;
 
 			SoundEffectsHelper.Instance.WhackSound();
-			waf.GetComponent<WhackAFruitScript>().fruitsWhacked = waf.GetComponent<WhackAFruitScript>().fruitsWhacked + 1;
+			whackAFruitGameObject.GetComponent<WhackAFruitScript>().fruitsWhacked = whackAFruitGameObject.GetComponent<WhackAFruitScript>().fruitsWhacked + 1;
 
 			anim.SetInteger("State", 1);
 		}
@@ -174,7 +174,7 @@ public class WhackAFruitSpriteScript : MonoBehaviour, IPointerDownHandler {
 		}
 
 		
-		gameStarted = waf.GetComponent<WhackAFruitScript>().gameStarted;
+		gameStarted = whackAFruitGameObject.GetComponent<WhackAFruitScript>().gameStarted;
 		
 		if (gameStarted == false) // If the game has ended destory the gameobject
 		{
@@ -205,7 +205,7 @@ public class WhackAFruitSpriteScript : MonoBehaviour, IPointerDownHandler {
 			holeToPopUpFrom = Random.Range(0,6);
 		}
 
-		waf.GetComponent<WhackAFruitScript>().holeInUse[holeToPopUpFrom] = 1;
+		whackAFruitGameObject.GetComponent<WhackAFruitScript>().holeInUse[holeToPopUpFrom] = 1;
 
 		// Each row's minimum sits just below its hole's y. For row 1 the fruit starts at -725,
 		// turns above -542 and ends below -726, a rise of about 183 units.
