@@ -311,7 +311,6 @@ public class AchievementsScript : MonoBehaviour
 				achievementUnlocked = data.achievementUnlocked;
 				featuresUnlocked = data.featuresUnlocked;
 				totalFeaturesPlayed = data.totalFeaturesPlayed;
-				file.Close();
 			}
 		}
 		else
