@@ -150,7 +150,7 @@ public partial class ReelControllerScript : MonoBehaviour {
 					cashTrailImage [i].color = redDark;
 
 				// Lamp 0 is hidden, so the lowest start lamp that can be seen is 1.
-				Extensions.SetTransparency(cashTrailImage[0], 0);
+				cashTrailImage[0].SetTransparency(0);
 				cashTrailImage [cashTrail].color = blueLight;
 
 				GameControllerScript.gameState = "CashTrail";
@@ -173,7 +173,7 @@ public partial class ReelControllerScript : MonoBehaviour {
 				for (int i = 0; i < 13; i++)
 					cashTrailImage [i].color = redDark;
 
-				Extensions.SetTransparency(cashTrailImage[0], 0);
+				cashTrailImage[0].SetTransparency(0);
 				cashTrailImage [cashTrail].color = blueLight;
 				SoundEffectsHelper.Instance.PlayGambleMusic();
 				lcdText.text = "COLLECT OR GAMBLE";
@@ -193,7 +193,7 @@ public partial class ReelControllerScript : MonoBehaviour {
 				for (int i = 0; i < 13; i++)
 					cashTrailImage [i].color = redDark;
 
-				Extensions.SetTransparency(cashTrailImage[0], 0);
+				cashTrailImage[0].SetTransparency(0);
 				cashTrailImage [cashTrail].color = blueLight;
 
 				GameControllerScript.gameState = "CashTrail";
@@ -215,7 +215,7 @@ public partial class ReelControllerScript : MonoBehaviour {
 				for (int i = 0; i < 13; i++)
 					cashTrailImage [i].color = redDark;
 
-				Extensions.SetTransparency(cashTrailImage[0], 0);
+				cashTrailImage[0].SetTransparency(0);
 				cashTrailImage [cashTrail].color = blueLight;
 
 				GameControllerScript.gameState = "CashTrail";
@@ -237,7 +237,7 @@ public partial class ReelControllerScript : MonoBehaviour {
 				for (int i = 0; i < 13; i++)
 					cashTrailImage [i].color = redDark;
 
-				Extensions.SetTransparency(cashTrailImage[0], 0);
+				cashTrailImage[0].SetTransparency(0);
 				cashTrailImage [cashTrail].color = blueLight;
 
 				GameControllerScript.gameState = "CashTrail";
@@ -259,7 +259,7 @@ public partial class ReelControllerScript : MonoBehaviour {
 				for (int i = 0; i < 13; i++)
 					cashTrailImage [i].color = redDark;
 
-				Extensions.SetTransparency(cashTrailImage[0], 0);
+				cashTrailImage[0].SetTransparency(0);
 				cashTrailImage [cashTrail].color = blueLight;
 				GameControllerScript.gameState = "CashTrail";
 				SoundEffectsHelper.Instance.PlayGambleMusic();
@@ -279,7 +279,7 @@ public partial class ReelControllerScript : MonoBehaviour {
 				for (int i = 0; i < 13; i++)
 					cashTrailImage [i].color = redDark;
 
-				Extensions.SetTransparency(cashTrailImage[0], 0);
+				cashTrailImage[0].SetTransparency(0);
 				cashTrailImage [cashTrail].color = blueLight;
 
 				GameControllerScript.gameState = "CashTrail";
@@ -301,7 +301,7 @@ public partial class ReelControllerScript : MonoBehaviour {
 				for (int i = 0; i < 13; i++)
 					cashTrailImage [i].color = redDark;
 
-				Extensions.SetTransparency(cashTrailImage[0], 0);
+				cashTrailImage[0].SetTransparency(0);
 				cashTrailImage [cashTrail].color = blueLight;
 
 				GameControllerScript.gameState = "CashTrail";
@@ -325,7 +325,7 @@ public partial class ReelControllerScript : MonoBehaviour {
 				for (int i = 0; i < 13; i++)
 					cashTrailImage [i].color = redDark;
 
-				Extensions.SetTransparency(cashTrailImage[0], 0);
+				cashTrailImage[0].SetTransparency(0);
 				cashTrailImage [cashTrail].color = blueLight;
 
 				GameControllerScript.gameState = "CashTrail";
@@ -377,7 +377,7 @@ public partial class ReelControllerScript : MonoBehaviour {
 				for (int i = 0; i < 13; i++)
 					cashTrailImage [i].color = redDark;
 
-				Extensions.SetTransparency(cashTrailImage[0], 0);
+				cashTrailImage[0].SetTransparency(0);
 				cashTrailImage [cashTrail].color = blueLight;
 										
 				GameControllerScript.gameState = "CashTrail";
@@ -399,7 +399,7 @@ public partial class ReelControllerScript : MonoBehaviour {
 				for (int i = 0; i < 13; i++)
 					cashTrailImage [i].color = redDark;
 
-				Extensions.SetTransparency(cashTrailImage[0], 0);
+				cashTrailImage[0].SetTransparency(0);
 				cashTrailImage [cashTrail].color = blueLight;
 
 				GameControllerScript.gameState = "CashTrail";
@@ -421,7 +421,7 @@ public partial class ReelControllerScript : MonoBehaviour {
 				for (int i = 0; i < 13; i++)
 					cashTrailImage [i].color = redDark;
 
-				Extensions.SetTransparency(cashTrailImage[0], 0);
+				cashTrailImage[0].SetTransparency(0);
 				cashTrailImage [cashTrail].color = blueLight;
 
 				GameControllerScript.gameState = "CashTrail";
@@ -443,7 +443,7 @@ public partial class ReelControllerScript : MonoBehaviour {
 				for (int i = 0; i < 13; i++)
 					cashTrailImage [i].color = redDark;
 
-				Extensions.SetTransparency(cashTrailImage[0], 0);
+				cashTrailImage[0].SetTransparency(0);
 				cashTrailImage [cashTrail].color = blueLight;
 
 				GameControllerScript.gameState = "CashTrail";
@@ -465,7 +465,7 @@ public partial class ReelControllerScript : MonoBehaviour {
 				for (int i = 0; i < 13; i++)
 					cashTrailImage [i].color = redDark;
 
-				Extensions.SetTransparency(cashTrailImage[0], 0);
+				cashTrailImage[0].SetTransparency(0);
 				cashTrailImage [cashTrail].color = blueLight;
 
 				GameControllerScript.gameState = "CashTrail";
@@ -487,7 +487,7 @@ public partial class ReelControllerScript : MonoBehaviour {
 				for (int i = 0; i < 13; i++)
 					cashTrailImage [i].color = redDark;
 				
-				Extensions.SetTransparency(cashTrailImage[0], 0);
+				cashTrailImage[0].SetTransparency(0);
 				cashTrailImage [cashTrail].color = blueLight;
 				GameControllerScript.gameState = "CashTrail";
 				SoundEffectsHelper.Instance.PlayGambleMusic();
@@ -507,7 +507,7 @@ public partial class ReelControllerScript : MonoBehaviour {
 				for (int i = 0; i < 13; i++)
 					cashTrailImage [i].color = redDark;
 
-				Extensions.SetTransparency(cashTrailImage[0], 0);
+				cashTrailImage[0].SetTransparency(0);
 				cashTrailImage [cashTrail].color = blueLight;
 
 				GameControllerScript.gameState = "CashTrail";
@@ -529,7 +529,7 @@ public partial class ReelControllerScript : MonoBehaviour {
 				for (int i = 0; i < 13; i++)
 					cashTrailImage [i].color = redDark;
 
-				Extensions.SetTransparency(cashTrailImage[0], 0);
+				cashTrailImage[0].SetTransparency(0);
 				cashTrailImage [cashTrail].color = blueLight;
 
 				GameControllerScript.gameState = "CashTrail";
@@ -552,7 +552,7 @@ public partial class ReelControllerScript : MonoBehaviour {
 				for (int i = 0; i < 13; i++)
 					cashTrailImage [i].color = redDark;
 
-				Extensions.SetTransparency(cashTrailImage[0], 0);
+				cashTrailImage[0].SetTransparency(0);
 				cashTrailImage [cashTrail].color = blueLight;
 
 				GameControllerScript.gameState = "CashTrail";
@@ -755,52 +755,52 @@ public partial class ReelControllerScript : MonoBehaviour {
 	private void UpdateFruitBonusLights() {
 		if (reel1Array [tempReel1Pos, 0] == 1 || reel2Array [tempReel2Pos, 0] == 1 || reel3Array [tempReel3Pos, 0] == 1) {
 			bonusFruits [0] = 1;
-			Extensions.SetTransparency(bonusFruitImage[0],1);
+			bonusFruitImage[0].SetTransparency(1);
 		}
 
 		if (reel1Array [tempReel1Pos, 0] == 2 || reel2Array [tempReel2Pos, 0] == 2 || reel3Array [tempReel3Pos, 0] == 2) {
 			bonusFruits [1] = 1;
-			Extensions.SetTransparency(bonusFruitImage[1],1);
+			bonusFruitImage[1].SetTransparency(1);
 		}
 
 		if (reel1Array [tempReel1Pos, 0] == 3 || reel2Array [tempReel2Pos, 0] == 3 || reel3Array [tempReel3Pos, 0] == 3) {
 			bonusFruits [2] = 1;
-			Extensions.SetTransparency(bonusFruitImage[2],1);
+			bonusFruitImage[2].SetTransparency(1);
 		}
 
 		if (reel1Array [tempReel1Pos, 0] == 4 || reel2Array [tempReel2Pos, 0] == 4 || reel3Array [tempReel3Pos, 0] == 4) {
 			bonusFruits [3] = 1;
-			Extensions.SetTransparency(bonusFruitImage[3],1);
+			bonusFruitImage[3].SetTransparency(1);
 		}
 
 		if (reel1Array [tempReel1Pos, 0] == 5 || reel2Array [tempReel2Pos, 0] == 5 || reel3Array [tempReel3Pos, 0] == 5) {
 			bonusFruits [4] = 1;
-			Extensions.SetTransparency(bonusFruitImage[4],1);
+			bonusFruitImage[4].SetTransparency(1);
 		}
 
 		if (reel1Array [tempReel1Pos, 0] == 6 || reel2Array [tempReel2Pos, 0] == 6 || reel3Array [tempReel3Pos, 0] == 6) {
 			bonusFruits [5] = 1;
-			Extensions.SetTransparency(bonusFruitImage[5],1);
+			bonusFruitImage[5].SetTransparency(1);
 		}
 
 		if (reel1Array [tempReel1Pos, 0] == 7 || reel2Array [tempReel2Pos, 0] == 7 || reel3Array [tempReel3Pos, 0] == 7) {
 			bonusFruits [6] = 1;
-			Extensions.SetTransparency(bonusFruitImage[6],1);
+			bonusFruitImage[6].SetTransparency(1);
 		}
 
 		if (reel1Array [tempReel1Pos, 0] == 8 || reel2Array [tempReel2Pos, 0] == 8 || reel3Array [tempReel3Pos, 0] == 8) {
 			bonusFruits [7] = 1;
-			Extensions.SetTransparency(bonusFruitImage[7],1);
+			bonusFruitImage[7].SetTransparency(1);
 		}
 
 		if (reel1Array [tempReel1Pos, 0] == 9 || reel2Array [tempReel2Pos, 0] == 9 || reel3Array [tempReel3Pos, 0] == 9) {
 			bonusFruits [8] = 1;
-			Extensions.SetTransparency(bonusFruitImage[8],1);
+			bonusFruitImage[8].SetTransparency(1);
 		}
 
 		if (reel1Array [tempReel1Pos, 0] == 10 || reel2Array [tempReel2Pos, 0] == 10 || reel3Array [tempReel3Pos, 0] == 10) {
 			bonusFruits [9] = 1;
-			Extensions.SetTransparency(bonusFruitImage[9],1);
+			bonusFruitImage[9].SetTransparency(1);
 		}
 	}
 
@@ -816,11 +816,11 @@ public partial class ReelControllerScript : MonoBehaviour {
 		bonusFruits [6] = 0;
 		bonusFruits [8] = 0;
 
-		Extensions.SetTransparency(bonusFruitImage[0],0.2f);
-		Extensions.SetTransparency(bonusFruitImage[2],0.2f);
-		Extensions.SetTransparency(bonusFruitImage[4],0.2f);
-		Extensions.SetTransparency(bonusFruitImage[6],0.2f);
-		Extensions.SetTransparency(bonusFruitImage[8],0.2f);
+		bonusFruitImage[0].SetTransparency(0.2f);
+		bonusFruitImage[2].SetTransparency(0.2f);
+		bonusFruitImage[4].SetTransparency(0.2f);
+		bonusFruitImage[6].SetTransparency(0.2f);
+		bonusFruitImage[8].SetTransparency(0.2f);
 	}
 
 	/// <summary>
@@ -834,11 +834,11 @@ public partial class ReelControllerScript : MonoBehaviour {
 		bonusFruits [7] = 0;
 		bonusFruits [9] = 0;
 
-		Extensions.SetTransparency(bonusFruitImage[1],0.2f);
-		Extensions.SetTransparency(bonusFruitImage[3],0.2f);
-		Extensions.SetTransparency(bonusFruitImage[5],0.2f);
-		Extensions.SetTransparency(bonusFruitImage[7],0.2f);
-		Extensions.SetTransparency(bonusFruitImage[9],0.2f);
+		bonusFruitImage[1].SetTransparency(0.2f);
+		bonusFruitImage[3].SetTransparency(0.2f);
+		bonusFruitImage[5].SetTransparency(0.2f);
+		bonusFruitImage[7].SetTransparency(0.2f);
+		bonusFruitImage[9].SetTransparency(0.2f);
 	}
 
 	/// <summary>

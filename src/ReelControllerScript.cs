@@ -593,13 +593,13 @@ public partial class ReelControllerScript : MonoBehaviour {
 		for (int i = 0; i < 13; i ++) {
 			cashTrailImage[i] = CashTrail[i].GetComponent<UnityEngine.UI.Image> ();
 			cashTrailImage[i].color = redLight;
-			Extensions.SetTransparency(cashTrailImage[0], (0));
+			cashTrailImage[0].SetTransparency(0);
 		}
 		
 		bonusFruitImage = new UnityEngine.UI.Image[10];
 		for (int i = 0; i < 10; i ++) {
 			bonusFruitImage[i] = BonusFruitImage[i].GetComponent<UnityEngine.UI.Image> ();
-			Extensions.SetTransparency(bonusFruitImage[i], (0.2f));
+			bonusFruitImage[i].SetTransparency(0.2f);
 		}
 		//buttons - colors
 		hiloText = HiLoText.GetComponent<Text> ();
