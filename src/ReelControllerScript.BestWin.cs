@@ -1504,7 +1504,7 @@ public partial class ReelControllerScript : MonoBehaviour
 			}
 			
 			// COLOUR THE OUTLINES
-			reelOutine.color = redLight;
+			reelOutline.color = redLight;
 			hiloOutline.color = redLight;
 			
 		} else {
@@ -1520,7 +1520,7 @@ public partial class ReelControllerScript : MonoBehaviour
 				}
 			}
 			// COLOUR THE OUTLINES
-			reelOutine.color = yellow;
+			reelOutline.color = yellow;
 			// The hi-lo outline stays red in both modes.
 			hiloOutline.color = redLight;
 		}
@@ -1529,7 +1529,7 @@ public partial class ReelControllerScript : MonoBehaviour
 		// when trail1 rises.
 		if(GameControllerScript.trail1 == 0)
 		{
-			trailheldText.color = alphaFull;
+			trailHeldText.color = alphaFull;
 		}
 		
 	}

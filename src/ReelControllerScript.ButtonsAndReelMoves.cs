@@ -438,7 +438,7 @@ public partial class ReelControllerScript : MonoBehaviour {
 		
 		bounces1 = bounceAmount;
 		bounceUpDownCounter1 = 0;
-		bounceRee1Up = true;
+		bounceReel1Up = true;
 		bounceReel1bool = true;
 	}
 	public void InitialiseBounceReel2()
@@ -447,7 +447,7 @@ public partial class ReelControllerScript : MonoBehaviour {
 		
 		bounces2 = bounceAmount;
 		bounceUpDownCounter2 = 0;
-		bounceRee2Up = true;
+		bounceReel2Up = true;
 		bounceReel2bool = true;
 	}
 	public void InitialiseBounceReel3()
@@ -456,7 +456,7 @@ public partial class ReelControllerScript : MonoBehaviour {
 		
 		bounces3 = bounceAmount;
 		bounceUpDownCounter3 = 0;
-		bounceRee3Up = true;
+		bounceReel3Up = true;
 		bounceReel3bool = true;
 	}
 	/// <summary>
@@ -471,7 +471,7 @@ public partial class ReelControllerScript : MonoBehaviour {
 			nudgePos1 = reel1[a].transform.position;
 			if (bounces1 > 0) 
 			{
-				if(bounceRee1Up)
+				if(bounceReel1Up)
 				{
 					nudgePos1.y +=  bounceStrength;
 				}
@@ -482,7 +482,7 @@ public partial class ReelControllerScript : MonoBehaviour {
 			}
 			else
 			{
-				if(bounceRee1Up)
+				if(bounceReel1Up)
 				{
 					nudgePos1.y +=  bounceStrength;
 				}
@@ -514,7 +514,7 @@ public partial class ReelControllerScript : MonoBehaviour {
 			
 		}
 		
-		if(bounceRee1Up)
+		if(bounceReel1Up)
 		{
 			bounceUpDownCounter1 +=  bounceStrength;
 		}
@@ -524,14 +524,14 @@ public partial class ReelControllerScript : MonoBehaviour {
 		}
 		
 		
-		if (bounceRee1Up && bounceUpDownCounter1 > bounceUpMax)
+		if (bounceReel1Up && bounceUpDownCounter1 > bounceUpMax)
 		{
-			bounceRee1Up = false;
+			bounceReel1Up = false;
 			bounces1--;
 		}		
-		if (!bounceRee1Up && bounceUpDownCounter1 < bounceDownMax)
+		if (!bounceReel1Up && bounceUpDownCounter1 < bounceDownMax)
 		{
-			bounceRee1Up = true;
+			bounceReel1Up = true;
 			bounces1--;
 		}
 	}
@@ -542,7 +542,7 @@ public partial class ReelControllerScript : MonoBehaviour {
 			nudgePos2 = reel2[a].transform.position;
 			if (bounces2 > 0) 
 			{
-				if(bounceRee2Up)
+				if(bounceReel2Up)
 				{
 					nudgePos2.y +=  bounceStrength;
 				}
@@ -553,7 +553,7 @@ public partial class ReelControllerScript : MonoBehaviour {
 			}
 			else
 			{
-				if(bounceRee2Up)
+				if(bounceReel2Up)
 				{
 					nudgePos2.y +=  bounceStrength;
 				}
@@ -581,7 +581,7 @@ public partial class ReelControllerScript : MonoBehaviour {
 		}
 		
 		
-		if(bounceRee2Up)
+		if(bounceReel2Up)
 		{
 			bounceUpDownCounter2 +=  bounceStrength;
 		}
@@ -591,14 +591,14 @@ public partial class ReelControllerScript : MonoBehaviour {
 		}
 		
 		
-		if (bounceRee2Up && bounceUpDownCounter2 > bounceUpMax)
+		if (bounceReel2Up && bounceUpDownCounter2 > bounceUpMax)
 		{
-			bounceRee2Up = false;
+			bounceReel2Up = false;
 			bounces2--;
 		}		
-		if (!bounceRee2Up && bounceUpDownCounter2 < bounceDownMax)
+		if (!bounceReel2Up && bounceUpDownCounter2 < bounceDownMax)
 		{
-			bounceRee2Up = true;
+			bounceReel2Up = true;
 			bounces2--;
 		}
 	}
@@ -609,7 +609,7 @@ public partial class ReelControllerScript : MonoBehaviour {
 			nudgePos3 = reel3[a].transform.position;
 			if (bounces3 > 0) 
 			{
-				if(bounceRee3Up)
+				if(bounceReel3Up)
 				{
 					nudgePos3.y +=  bounceStrength;
 				}
@@ -620,7 +620,7 @@ public partial class ReelControllerScript : MonoBehaviour {
 			}
 			else
 			{
-				if(bounceRee3Up)
+				if(bounceReel3Up)
 				{
 					nudgePos3.y +=  bounceStrength;
 				}
@@ -648,7 +648,7 @@ public partial class ReelControllerScript : MonoBehaviour {
 		}
 		
 		
-		if(bounceRee3Up)
+		if(bounceReel3Up)
 		{
 			bounceUpDownCounter3 +=  bounceStrength;
 		}
@@ -658,14 +658,14 @@ public partial class ReelControllerScript : MonoBehaviour {
 		}
 		
 		
-		if (bounceRee3Up && bounceUpDownCounter3 > bounceUpMax)
+		if (bounceReel3Up && bounceUpDownCounter3 > bounceUpMax)
 		{
-			bounceRee3Up = false;
+			bounceReel3Up = false;
 			bounces3--;
 		}		
-		if (!bounceRee3Up && bounceUpDownCounter3 < bounceDownMax)
+		if (!bounceReel3Up && bounceUpDownCounter3 < bounceDownMax)
 		{
-			bounceRee3Up = true;
+			bounceReel3Up = true;
 			bounces3--;
 		}
 	}

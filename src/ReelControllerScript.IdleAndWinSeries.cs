@@ -453,7 +453,7 @@ public partial class ReelControllerScript : MonoBehaviour
             if (trailHeld > 0)
             {
                 // Trail  held, show on lcd        
-                trailheldText.color = redLight;
+                trailHeldText.color = redLight;
                 trailHeldFlashBool = true;
                 SoundEffectsHelper.Instance.TrailHeldSound();
             }
@@ -461,7 +461,7 @@ public partial class ReelControllerScript : MonoBehaviour
             {
                 // When the trail is not held, this branch overrides any IdleHold chosen in
                 // GoToIdle: it clears holds and the LCD and forces plain idle.
-                trailheldText.color = alphaFull;
+                trailHeldText.color = alphaFull;
                 CheckTrailLights();
                 Clear3Holds();
                 lcdText.text = string.Empty;
@@ -1087,7 +1087,7 @@ public partial class ReelControllerScript : MonoBehaviour
             autoNudge1Bool = false;
             autoNudge2Bool = false;
             autoNudge3Bool = false;
-            addtoBankStartTimer = 0f;
+            addToBankStartTimer = 0f;
 
             SoundEffectsHelper.Instance.WinCashSound();
             GameControllerScript.gameState = "WinSpinsWinnings";
@@ -1109,7 +1109,7 @@ public partial class ReelControllerScript : MonoBehaviour
             autoNudge1Bool = false;
             autoNudge2Bool = false;
             autoNudge3Bool = false;
-            addtoBankStartTimer = 0f;
+            addToBankStartTimer = 0f;
 
             SoundEffectsHelper.Instance.WinCashSound();
             GameControllerScript.gameState = "WinSeriesWinnings";
@@ -1134,9 +1134,9 @@ public partial class ReelControllerScript : MonoBehaviour
         // Add to Win amount over time
         // Buffer on start to stlow down a little
 
-        if (addtoBankStartTimer < 2f)
+        if (addToBankStartTimer < 2f)
         {
-            addtoBankStartTimer += Time.deltaTime;
+            addToBankStartTimer += Time.deltaTime;
             lcdText.text = "STREAK WINNINGS: £" + winSeriesWinnings.ToString("F2"); ;
         }
         else
@@ -1253,9 +1253,9 @@ public partial class ReelControllerScript : MonoBehaviour
     {
         // Add to Win amount over time
         // Buffer on start to stlow down a little
-        if (addtoBankStartTimer < 2f)
+        if (addToBankStartTimer < 2f)
         {
-            addtoBankStartTimer += Time.deltaTime;
+            addToBankStartTimer += Time.deltaTime;
             lcdText.text = "WINSPIN WINNINGS: £" + winSeriesWinnings.ToString("F2");
         }
         else

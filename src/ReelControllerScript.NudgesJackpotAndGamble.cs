@@ -154,9 +154,9 @@ public partial class ReelControllerScript : MonoBehaviour
 		superHoldPos2 = 1;
 		superHoldPos3 = 1;
 		superHoldTimer = 0f;
-		superHoldNugeDown1 = true;
-		superHoldNugeDown2 = true;
-		superHoldNugeDown3 = true;
+		superHoldNudgeDown1 = true;
+		superHoldNudgeDown2 = true;
+		superHoldNudgeDown3 = true;
 		superHoldHold1 = false;
 		superHoldHold2 = false;
 		superHoldHold3 = false;

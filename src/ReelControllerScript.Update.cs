@@ -234,11 +234,11 @@ public partial class ReelControllerScript : MonoBehaviour {
 					if (bonusType == 0) {
 						// Random.Range with int arguments excludes the upper bound, so this adds
 						// 3, 4 or 5 trail steps.
-						int randomPauseNumber = UnityEngine.Random.Range(3, 6);
+						int randomTrailSteps = UnityEngine.Random.Range(3, 6);
 
 						// The steps are added to any amount already pending rather than replacing
 						// it.
-						addToTrail1 += randomPauseNumber;
+						addToTrail1 += randomTrailSteps;
 						GameControllerScript.gameState = "AddingToTrail";
 					}
 					if (bonusType == 1) {
@@ -581,9 +581,9 @@ public partial class ReelControllerScript : MonoBehaviour {
 		trailHeldFlashTimer +=Time.deltaTime;
 		// The text blinks on a 0.5 s cycle for trailHeldFlashLength seconds and ends on redLight.
 		if (trailHeldFlashTimer > 0.25f) {
-				trailheldText.color = alphaFull;
+				trailHeldText.color = alphaFull;
 		} else {
-				trailheldText.color = redLight;
+				trailHeldText.color = redLight;
 		}
 		if (trailHeldFlashTimer > 0.5f) {
 			trailHeldFlashTimer = 0.0f;
@@ -591,7 +591,7 @@ public partial class ReelControllerScript : MonoBehaviour {
 		if (trailHeldFlashTimer2 > trailHeldFlashLength) {
 			trailHeldFlashBool = false;
 			trailHeldFlashTimer2 = 0.0f;
-				trailheldText.color = redLight;
+				trailHeldText.color = redLight;
 			}
 	}
 	
@@ -644,7 +644,7 @@ public partial class ReelControllerScript : MonoBehaviour {
 		autoNudgeButton.image.color = redDark;
 		trailController.featureStartTimer = 0;
 		trailController.featureStartAnimCount = 37;
-		trailheldText.color = alphaFull;
+		trailHeldText.color = alphaFull;
 		trail1temp = 11;
 		trailAnimStartTimer = 0f;
 		trailAnimTimer = 0;
@@ -829,9 +829,9 @@ public partial class ReelControllerScript : MonoBehaviour {
 		if (GameControllerScript.gameState == "AddToBank") {
 		// For the first 2 seconds the win amount is shown and the difficulty adjusted. Counting
 		// into the bank starts after that.
-		if (addtoBankStartTimer < 2) {
-		bool firstFrame = addtoBankStartTimer == 0;
-		addtoBankStartTimer += Time.deltaTime;
+		if (addToBankStartTimer < 2) {
+		bool firstFrame = addToBankStartTimer == 0;
+		addToBankStartTimer += Time.deltaTime;
 		lcdText.text = "YOU WIN £" + addToBank.ToString("F2");
 		if (addToBank > 0) {
 			addToBankSpeed = 0.1f;
@@ -876,29 +876,29 @@ public partial class ReelControllerScript : MonoBehaviour {
 					if (GameControllerScript.cashRepeat == true) {
 						GameControllerScript.gameState = "CashRepeat";
 					SoundEffectsHelper.Instance.WinCash2Sound();
-					addtoBankStartTimer = 0;
+					addToBankStartTimer = 0;
 					SoundEffectsHelper.Instance.PlayGambleMusic();
 					} else if (GameControllerScript.jackpotRepeat==true && GameControllerScript.plays > 0) {
 						GameControllerScript.gameState = "JackpotRepeat";
 					SoundEffectsHelper.Instance.WinCash2Sound();
-					addtoBankStartTimer = 0;
+					addToBankStartTimer = 0;
 					SoundEffectsHelper.Instance.PlayGambleMusic();
 					
 					}else if (GameControllerScript.shockwaveRepeat ==true && GameControllerScript.plays > 0) {
 						GameControllerScript.gameState = "ShockwaveRepeat";
 					SoundEffectsHelper.Instance.WinCash2Sound();
-					addtoBankStartTimer = 0;
+					addToBankStartTimer = 0;
 					SoundEffectsHelper.Instance.PlayGambleMusic();
 					
 					} else if (GameControllerScript.thunderstormRepeat ==true && GameControllerScript.plays > 0) {
 						GameControllerScript.gameState = "ThunderstormRepeat";
 					SoundEffectsHelper.Instance.WinCash2Sound();
-					addtoBankStartTimer = 0;
+					addToBankStartTimer = 0;
 					SoundEffectsHelper.Instance.PlayGambleMusic();
 					}	 else if (GameControllerScript.winSeriesRepeat==true && GameControllerScript.plays > 0) {
 						GameControllerScript.gameState = "WinSeriesRepeat";
 					SoundEffectsHelper.Instance.WinCash2Sound();
-					addtoBankStartTimer = 0;
+					addToBankStartTimer = 0;
 					SoundEffectsHelper.Instance.PlayGambleMusic();
 					} else {
 						GameControllerScript.jackpotRepeat = false;
@@ -911,7 +911,7 @@ public partial class ReelControllerScript : MonoBehaviour {
 					
 					GoToIdleNoHoldNudges ();
 					SoundEffectsHelper.Instance.WinCash2Sound();
-					addtoBankStartTimer = 0;
+					addToBankStartTimer = 0;
 					achievementObject.CheckAchievements ();
 					}
 					
@@ -1106,7 +1106,7 @@ public partial class ReelControllerScript : MonoBehaviour {
 		}
 		cashTrailImage[0].SetTransparency(0);
 		nudgesTitleImage.color = redDark;
-		trailheldText.color = alphaFull;
+		trailHeldText.color = alphaFull;
 		FruitsCashTrail();
  			} else {
 		hold1Button.image.color = redLight;
@@ -1131,7 +1131,7 @@ public partial class ReelControllerScript : MonoBehaviour {
 		}
 		cashTrailImage[0].SetTransparency(1);
 		nudgesTitleImage.color = redLight;
-		trailheldText.color = redLight;
+		trailHeldText.color = redLight;
 		FruitsWhite();
 			}
 		}
@@ -1522,26 +1522,26 @@ public partial class ReelControllerScript : MonoBehaviour {
 			spinSpeed = 10;
 			// Each super hold position bounces between -1 and 3, flipping direction at those ends.
 			if (superHoldPos1 == 3) {
-				superHoldNugeDown1 = true;
+				superHoldNudgeDown1 = true;
 			}
 			if (superHoldPos2 == 3) {
-				superHoldNugeDown2 = true;
+				superHoldNudgeDown2 = true;
 			}
 			if (superHoldPos3 == 3) {
-				superHoldNugeDown3 = true;
+				superHoldNudgeDown3 = true;
 			}
 			if (superHoldPos1 == -1) {
-				superHoldNugeDown1 = false;
+				superHoldNudgeDown1 = false;
 			}
 			if (superHoldPos2 == -1) {
-				superHoldNugeDown2 = false;
+				superHoldNudgeDown2 = false;
 			}
 			if (superHoldPos3 == -1) {
-				superHoldNugeDown3 = false;
+				superHoldNudgeDown3 = false;
 			}
 			//Do hold if not paused
 			if (superHoldPauseBool == false) {
-			if (superHoldNugeDown1 == true && superHoldHold1 == false) {
+			if (superHoldNudgeDown1 == true && superHoldHold1 == false) {
 				if (currentSpin1 < nudgeLength) {
 					MoveReel1 ();
 					currentSpin1++;
@@ -1550,7 +1550,7 @@ public partial class ReelControllerScript : MonoBehaviour {
 				currentSpin1 = 0;
 				}
 			}
-			if (superHoldNugeDown1 == false && superHoldHold1 == false) {
+			if (superHoldNudgeDown1 == false && superHoldHold1 == false) {
 				if (currentSpin1 < nudgeLength) {
 					MoveReel1Up ();
 					currentSpin1++;
@@ -1559,7 +1559,7 @@ public partial class ReelControllerScript : MonoBehaviour {
 				currentSpin1 = 0;
 				}
 			}
-			if (superHoldNugeDown2 == true && superHoldHold2 == false) {
+			if (superHoldNudgeDown2 == true && superHoldHold2 == false) {
 				if (currentSpin2 < nudgeLength) {
 					MoveReel2 ();
 					currentSpin2++;
@@ -1568,7 +1568,7 @@ public partial class ReelControllerScript : MonoBehaviour {
 				currentSpin2 = 0;
 				}
 			}
-			if (superHoldNugeDown2 == false && superHoldHold2 == false) {
+			if (superHoldNudgeDown2 == false && superHoldHold2 == false) {
 				if (currentSpin2 < nudgeLength) {
 					MoveReel2Up ();
 					currentSpin2++;
@@ -1577,7 +1577,7 @@ public partial class ReelControllerScript : MonoBehaviour {
 				currentSpin2 = 0;
 				}
 			}
-			if (superHoldNugeDown3 == true && superHoldHold3 == false) {
+			if (superHoldNudgeDown3 == true && superHoldHold3 == false) {
 				if (currentSpin3 < nudgeLength) {
 					MoveReel3 ();
 					currentSpin3++;
@@ -1586,7 +1586,7 @@ public partial class ReelControllerScript : MonoBehaviour {
 				currentSpin3 = 0;
 				}
 			}
-			if (superHoldNugeDown3 == false && superHoldHold3 == false) {
+			if (superHoldNudgeDown3 == false && superHoldHold3 == false) {
 				if (currentSpin3 < nudgeLength) {
 					MoveReel3Up ();
 					currentSpin3++;

@@ -32,7 +32,7 @@ public partial class ReelControllerScript : MonoBehaviour {
 	private int randomNumber;
 	//ReelOutline
 	public GameObject ReelOutline;
-	private UnityEngine.UI.Image reelOutine;
+	private UnityEngine.UI.Image reelOutline;
 	public GameObject HiLoOutline;
 	private UnityEngine.UI.Image hiloOutline;
 	//COLORS
@@ -218,7 +218,7 @@ public partial class ReelControllerScript : MonoBehaviour {
 	public GameObject[] NudgesImage;
 	private UnityEngine.UI.Image[] nudgesImage;
 	public GameObject TrailHeldText;
-	private Text trailheldText;
+	private Text trailHeldText;
 	public GameObject GameOverBankText;
 	private Text gameOverBankText;
 	public GameObject GameOverHighScoreText;
@@ -266,9 +266,9 @@ public partial class ReelControllerScript : MonoBehaviour {
 	private int superHoldPos1 = 1;
 	private int superHoldPos2 = 1;
 	private int superHoldPos3 = 1;
-	private bool superHoldNugeDown1 = true;
-	private bool superHoldNugeDown2 = true;
-	private bool superHoldNugeDown3 = true;
+	private bool superHoldNudgeDown1 = true;
+	private bool superHoldNudgeDown2 = true;
+	private bool superHoldNudgeDown3 = true;
 	private bool superHoldPauseBool;
 	//repeat Check
 	public bool reelSkillStarted = true;
@@ -314,7 +314,7 @@ public partial class ReelControllerScript : MonoBehaviour {
 	public float addToBank;
 	private bool nudgingDown = true;
 	private float addToBankTimer;
-	private float addtoBankStartTimer;
+	private float addToBankStartTimer;
 	private float bigShotTimer;
 	private int randomNudges;
 	private bool hadNudges;
@@ -373,7 +373,7 @@ public partial class ReelControllerScript : MonoBehaviour {
 	private float[] nudgeOrigPos2 = new float[26];
 	private float[] nudgeOrigPos3 = new float[26];
 	private float nudgeRate = 10f;
-	private bool bounceReel1bool, bounceReel2bool, bounceReel3bool,bounceRee1Up = true,bounceRee2Up = true,bounceRee3Up = true ;
+	private bool bounceReel1bool, bounceReel2bool, bounceReel3bool,bounceReel1Up = true,bounceReel2Up = true,bounceReel3Up = true ;
 	private float bounceReel1Timer, bounceReel2Timer, bounceReel3Timer, bounceUpMax = 20f, bounceDownMax = -20f;
 	private int bounceStrength = 10,bounceAmount = 2 ;	//how many bounces it has left
 	private int bounces1, bounces2, bounces3;
@@ -495,15 +495,15 @@ public partial class ReelControllerScript : MonoBehaviour {
 		superHoldPos2 = 1;
 		superHoldPos3 = 1;
 		superHoldTimer = 0;
-		superHoldNugeDown1 = true;
-		superHoldNugeDown2 = true;
-		superHoldNugeDown3 = true;
+		superHoldNudgeDown1 = true;
+		superHoldNudgeDown2 = true;
+		superHoldNudgeDown3 = true;
 		superHoldHold1 = false;
 		superHoldHold2 = false;
 		superHoldHold3 = false;
 		superHoldPauseBool = false;
 		autoWinSpinLength = 80;
-		trailheldText = TrailHeldText.GetComponent<Text> ();
+		trailHeldText = TrailHeldText.GetComponent<Text> ();
 		autoNudgeButton = AutoNudgeButton.GetComponent<Button> ();
 		startButton = StartButton.GetComponent<Button> ();
 		hold1Button = Hold1Button.GetComponent<Button> ();
@@ -587,7 +587,7 @@ public partial class ReelControllerScript : MonoBehaviour {
 			featureTrail[i].color = redDark;
 		}
 		//TRAIL HELD TEXT
-		trailheldText.color = alphaFull;
+		trailHeldText.color = alphaFull;
 		
 		cashTrailImage = new UnityEngine.UI.Image[13];
 		for (int i = 0; i < 13; i ++) {
@@ -615,9 +615,9 @@ public partial class ReelControllerScript : MonoBehaviour {
 		loButton.image.color = redDark;
 		
 		//CENTRE REEL DECAL
-		reelOutine = ReelOutline.GetComponent<UnityEngine.UI.Image> ();
+		reelOutline = ReelOutline.GetComponent<UnityEngine.UI.Image> ();
 		hiloOutline = HiLoOutline.GetComponent<UnityEngine.UI.Image> ();
-		reelOutine.color = yellow;
+		reelOutline.color = yellow;
 		hiloOutline.color = redLight;
 		cashFlashText1 = CashFlashText1.GetComponent<Text> ();
 		cashFlashText2 = CashFlashText2.GetComponent<Text> ();
